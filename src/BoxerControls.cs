@@ -48,9 +48,9 @@ public class BoxerControls : MonoBehaviour {
 	void Start () {
 	}
 	public void Player_InputState(){
-		// Input only counts while the round is counting and the animator is idle at state 0, so a
+		// Input only counts while the round is live and the animator is idle at state 0, so a
 		// punch cannot cut into another action.
-		if (GameManager.Instance.Game_State == GameManager.GameStates.Counting && BoxerAnimController.GetInteger ("PlayerState") == 0) {
+		if (GameManager.Instance.Game_State == GameManager.GameStates.Is_Playing && BoxerAnimController.GetInteger ("PlayerState") == 0) {
 			// Below 0.15 stamina no punch can start; the same threshold turns on bleeding in
 			// Update.
 			if (SwipeController.Instance.Touch_Pad == Touchpad.Left && Player_Stamina > 0.15f) {

@@ -19,9 +19,9 @@ public class StoreManager : MonoBehaviour {
     public static void AddCoins(int _coins, bool toastEnable = true)
     {
 		Debug.Log (_coins+" : coins");
-        // Works from the cached totalCoins rather than the stored value, so GetCoins should run
-        // first or the saved total is overwritten from a stale count.
-        totalCoins += _coins;
+        // Reloads the cache from the saved total first, so coins saved elsewhere (rewards, shop,
+        // popups) are added to and never overwritten from a stale count.
+        totalCoins = GetCoins () + _coins;
 		PlayerPrefs.SetInt(StaticVaraiables.Totalcash, totalCoins);
 
         if (coinsUpdatedEvent != null)

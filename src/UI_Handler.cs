@@ -73,10 +73,10 @@ public class UI_Handler : MonoBehaviour {
 		if (TutorialControls.Instance != null) 
 		{
 			// The block sound plays on every press in the tutorial, but in a fight only while the
-			// game is in the PLAYING state.
+			// game is in the Is_Playing state.
 			Audio_Manager.Instance.BlockSound ();
 		} 
-		else if (GameManager.Instance.Game_State == GameManager.GameState.PLAYING) 
+		else if (GameManager.Instance.Game_State == GameManager.GameStates.Is_Playing) 
 		{
 			Audio_Manager.Instance.BlockSound ();
 		}
@@ -96,7 +96,7 @@ public class UI_Handler : MonoBehaviour {
 			TutorialHandler.Instance.Step += 1;
 			TutorialHandler.Instance.TutorialSteps ();
 		} 
-		else if (BoxerControls.Instance != null && GameManager.Instance.Game_State == GameManager.GameState.PLAYING) 
+		else if (BoxerControls.Instance != null && GameManager.Instance.Game_State == GameManager.GameStates.Is_Playing) 
 		{
 			BoxerControls.Instance.BoxerAnimController.SetInteger ("PlayerState", 0);
 		}

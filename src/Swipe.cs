@@ -1,0 +1,7 @@
+public enum Swipe {
+	None,
+	Up,
+	Down,
+	Left,
+	Right
+}

@@ -1,0 +1,30 @@
+// Test helper: starts the program as host/ does, on its own saved-values file, and plays typed commands.
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Play : IDisposable
+{
+	public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "boxing-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+	public GameHost Host;
+
+	public Play(bool android = false, int seed = 1) { Host = new GameHost(PrefsFile, seed, android); }
+
+	/// <summary>Starts the program again on the same saved values.</summary>
+	public void Restart(bool android = false, int seed = 1) { Host = new GameHost(PrefsFile, seed, android); }
+
+	/// <summary>Runs typed commands, one a line; returns what was printed meanwhile.</summary>
+	public string Do(params string[] commands)
+	{
+		int from = Host.Output.Count;
+		foreach (var c in commands) Host.Run(c);
+		return string.Join("\n", Host.Output.Skip(from));
+	}
+
+	public string Screen() { return Host.Screen(); }
+
+	public void Dispose() { if (File.Exists(PrefsFile)) File.Delete(PrefsFile); }
+}
