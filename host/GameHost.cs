@@ -152,7 +152,7 @@ public class GameHost
 		var sb = new StringBuilder();
 		sb.Append("scene: ").Append(Application.loadedLevelName).Append('\n');
 		sb.Append("pages: ").Append(string.Join(", ", Build.Pages.Where(p => p && p.activeInHierarchy).Select(p => p.name))).Append('\n');
-		foreach (var t in live.SelectMany(g => g.GetComponents<Text>()).Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
+		foreach (var t in live.SelectMany(g => g.GetComponents<Text>()).Where(t => t.enabled && !string.IsNullOrEmpty(t.text) && t.transform.lossyScale.x != 0))
 			sb.Append("  ").Append(t.gameObject.name).Append(": ").Append(t.text.Replace("\n", " ")).Append('\n');
 		var bars = Build.Bars.Where(b => b && b.gameObject.activeInHierarchy).Select(b => b.gameObject.name + " " + b.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 		if (bars.Any()) sb.Append("bars: ").Append(string.Join(", ", bars)).Append('\n');

@@ -235,7 +235,7 @@ static partial class Scenes
 			boxer.Player_PunchPower = 10 + i;
 			boxer.Player_Health = 100;
 			boxer.Player_Stamina = 1;
-			boxer.Stamina_Gaintime = 0.1f;
+			boxer.Stamina_Gaintime = 0.25f;
 			boxer.Player_Head = body.transform.GetChild(0).gameObject;
 			boxer.Player_RingEnd = playerCorner;
 			boxer.Fight_Pos_Player = playerFight;
@@ -255,9 +255,9 @@ static partial class Scenes
 			ai.AI_PunchPower = 8 + i;
 			ai.AI_Health = 100;
 			ai.AI_Stamina = 1;
-			ai.AI_StaminaGain_Time = 0.1f;
-			ai.AI_ReactionMin = 1f;
-			ai.AI_ReactionMax = 2f;
+			ai.AI_StaminaGain_Time = 0.25f;
+			ai.AI_ReactionMin = 1.5f;
+			ai.AI_ReactionMax = 3f;
 			ai.BlockFrequency = 3;
 			manager.AI_Player_List.Add(body);
 			manager.AI_Player_Img.Add(Build.Blank<Sprite>("AIPortrait" + i));

@@ -26,5 +26,15 @@ public sealed class Play : IDisposable
 
 	public string Screen() { return Host.Screen(); }
 
+	/// <summary>The active object of that name in the running scenes.</summary>
+	public UnityEngine.GameObject Find(string name) { return UnityEngine.Engine.ActiveObjects.FirstOrDefault(g => g.name == name); }
+
+	/// <summary>Runs the game until the condition holds (at most the given seconds); true if it did.</summary>
+	public bool Until(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 10; i++) { if (condition()) return true; Host.Wait(0.1f); }
+		return condition();
+	}
+
 	public void Dispose() { if (File.Exists(PrefsFile)) File.Delete(PrefsFile); }
 }
