@@ -334,6 +334,12 @@ namespace UnityEngine
 		/// active collider tagged <paramref name="to"/> within reach, unless that side's animator is in a
 		/// state that moves it out of the way. Both objects receive OnTriggerEnter with the other collider.
 		/// </summary>
+		static Animator BodyOf(Transform t)
+		{
+			for (; t != null; t = t.parent) { var a = t.gameObject.GetComponent<Animator>(); if (a) return a; }
+			return null;
+		}
+
 		internal static void Contact(Animator attacker, string from, string to, float reach)
 		{
 			var hand = attacker.transform.Walk().Select(t => t.gameObject).Where(g => g.activeInHierarchy && g.tag == from)
@@ -341,9 +347,8 @@ namespace UnityEngine
 			if (hand == null) return;
 			foreach (var target in Objects.Where(g => g.activeInHierarchy && g.tag == to).Select(g => g.GetComponent<Collider>()).Where(c => c).ToList())
 			{
-				if (target.transform.root == attacker.transform.root) continue;
-				if (Vector3.Distance(attacker.transform.position, target.transform.position) > reach) continue;
-				var body = target.transform.root.gameObject.GetComponentsInChildren<Animator>().FirstOrDefault();
+				var body = BodyOf(target.transform);
+				if (body == attacker || Vector3.Distance(attacker.transform.position, target.transform.position) > reach) continue;
 				if (body != null && body.Evading) continue;
 				hand.gameObject.SendMessage("OnTriggerEnter", target, SendMessageOptions.DontRequireReceiver);
 				target.gameObject.SendMessage("OnTriggerEnter", hand, SendMessageOptions.DontRequireReceiver);
