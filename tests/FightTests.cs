@@ -43,10 +43,10 @@ public class FightTests
 		Assert.Equal("PlayerPortrait1", UI_Handler.Instance.Player_Img.sprite.name);
 		Assert.Equal("AIPortrait2", UI_Handler.Instance.AI_Img.sprite.name);
 		Assert.Contains("RoundBanner: ROUND 1", p.Screen());
+		Assert.Equal("WalkIn", State(p, "AI2"));
 		string log = p.Do("wait 3");
 		Assert.Contains("[sound] Bell_BG", log);
 		Assert.Contains("Timer: 01:17", p.Screen());
-		Assert.Equal("WalkIn", State(p, "AI2"));
 		Assert.True(p.Until(() => p.Find("AI2").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsTag("Attacking"), 10));
 	}
 
@@ -88,22 +88,41 @@ public class FightTests
 		Assert.True(Bar(p, "PlayerStamina") > 0.5f);
 	}
 
+	/// <summary>Lets the AI arrive, then slows its reactions to a minute, so the player's punches meet an idle AI.</summary>
+	static void Calm(Play p)
+	{
+		AIBoxer.Instance.AI_ReactionMin = AIBoxer.Instance.AI_ReactionMax = 60;
+		Assert.True(p.Until(() => AIReady(p), 5));
+		p.Do("wait 1");
+	}
+
+	/// <summary>Knocks the calm AI down with Random seeded just before, so whether it gets up repeats.</summary>
+	static void KnockOutAI(Play p, int seed)
+	{
+		Calm(p);
+		AIBoxer.Instance.AI_Health = 5;
+		UnityEngine.Random.Seed(seed);
+		p.Do("tap right", "wait 0.4");
+	}
+
 	static bool AIPunching(Play p) { return AIBoxer.Instance.AI_AnimController.GetCurrentAnimatorStateInfo(0).IsTag("Attacking"); }
 
 	[Fact]
 	public void Job15_PunchesLandBothWaysOnTheBarsCountsAndCash()
 	{
 		using var p = SavedFight(1);
-		Assert.True(p.Until(() => AIReady(p), 5));
-		p.Do("tap right", "wait 0.4");
-		Assert.Equal(0.92f, Bar(p, "AIHealth"), 3);
-		Assert.Equal(25, RewardManager.staticScript.mi_playerCash);
-		Assert.Contains("PlayerHits: 1 HITS", p.Screen());
 		Assert.True(p.Until(() => BoxerControls.Instance.Player_Health < 100, 15));
 		float lost = 100 - BoxerControls.Instance.Player_Health;
 		Assert.Contains(lost, new[] { AIBoxer.Instance.AI_PunchPower, AIBoxer.Instance.AI_PunchPower - 2 });
 		Assert.Equal(BoxerControls.Instance.Player_Health / 100f, Bar(p, "PlayerHealth"), 3);
-		Assert.Equal((1, 1), (StaticVaraiables.sv_ipunchesGiven, StaticVaraiables.sv_ipunchesTaken));
+		Assert.Equal(1, StaticVaraiables.sv_ipunchesTaken);
+		Assert.Contains("AIHits: 1 HITS", p.Screen());
+		Calm(p);
+		p.Do("wait 3", "tap right", "wait 0.4");
+		Assert.Equal(0.92f, Bar(p, "AIHealth"), 3);
+		Assert.Equal(1, StaticVaraiables.sv_ipunchesGiven);
+		Assert.Equal(25, RewardManager.staticScript.mi_playerCash);
+		Assert.Contains("PlayerHits: 1 HITS", p.Screen());
 	}
 
 	[Theory]
@@ -143,7 +162,7 @@ public class FightTests
 	public void DamageAndCashGoByPunchType(string gesture, float damage, int cash)
 	{
 		using var p = SavedFight(1);
-		Assert.True(p.Until(() => AIReady(p), 5));
+		Calm(p);
 		p.Do(gesture, "wait 0.4");
 		Assert.Equal(100 - damage, AIBoxer.Instance.AI_Health);
 		Assert.Equal(cash, RewardManager.staticScript.mi_playerCash);
@@ -153,9 +172,7 @@ public class FightTests
 	public void AHitAtFiveHealthKnocksDownInsteadOfHurting()
 	{
 		using var p = SavedFight(1);
-		Assert.True(p.Until(() => AIReady(p), 5));
-		AIBoxer.Instance.AI_Health = 5;
-		p.Do("tap right", "wait 0.4");
+		KnockOutAI(p, 1);
 		Assert.Equal("KO", State(p, "AI0"));
 		Assert.Equal(GameManager.GameStates.AI_KO, GameManager.Instance.Game_State);
 		Assert.Equal(5, AIBoxer.Instance.AI_Health);
@@ -198,13 +215,12 @@ public class FightTests
 
 	[Theory]
 	[InlineData(1, "AI_KO", "LevelComplete")]
-	[InlineData(3, "Is_Playing", "HUD")]
+	[InlineData(2, "Is_Playing", "HUD")]
 	public void Job16_TheAIStaysDownForTenOrGetsUpByItself(int seed, string state, string page)
 	{
-		using var p = SavedFight(1, seed);
-		Assert.True(p.Until(() => AIReady(p), 5));
-		AIBoxer.Instance.AI_Health = 5;
-		p.Do("tap right", "wait 22");
+		using var p = SavedFight(1);
+		KnockOutAI(p, seed);
+		p.Do("wait 22");
 		Assert.Equal(state, GameManager.Instance.Game_State.ToString());
 		Assert.Contains("pages: " + page, p.Screen());
 	}
@@ -278,11 +294,11 @@ public class FightTests
 	[Fact]
 	public void Job19_TheWinPageCountsAndBanksTheRewardOnceAndDoublesItOnce()
 	{
-		using var p = SavedFight(1, 8, () => PlayerPrefs.SetInt(StaticVaraiables.Totalcash, 1000));
-		Assert.True(p.Until(() => AIReady(p), 5));
-		p.Do("tap right", "wait 0.6");
-		AIBoxer.Instance.AI_Health = 5;
-		p.Do("wait 1", "tap right", "wait 22");
+		using var p = SavedFight(1, 1, () => PlayerPrefs.SetInt(StaticVaraiables.Totalcash, 1000));
+		Calm(p);
+		p.Do("tap right", "wait 2");
+		KnockOutAI(p, 1);
+		p.Do("wait 22");
 		int cash = RewardManager.staticScript.mi_playerCash;
 		Assert.Equal(25 + 1, cash);
 		string screen = p.Screen();
