@@ -107,6 +107,21 @@ static partial class Scenes
 		return go;
 	}
 
+	/// <summary>The fight HUD (also the tutorial's): UI_Handler with the health and stamina bars, block and dodge.</summary>
+	static UI_Handler Hud(GameObject canvas, bool shown)
+	{
+		var hud = Build.Page("HUD", canvas, shown);
+		var ui = canvas.AddComponent<UI_Handler>();
+		ui.HUD = hud;
+		ui.Player_HealthBar = Build.Bar("PlayerHealth", hud);
+		ui.Player_StaminaBar = Build.Bar("PlayerStamina", hud);
+		ui.AI_HealthBar = Build.Bar("AIHealth", hud);
+		ui.AI_StaminaBar = Build.Bar("AIStamina", hud);
+		Build.Button("BlockButton", hud);
+		Build.Button("DodgeButton", hud);
+		return ui;
+	}
+
 	static void Boxing()
 	{
 		var ring = Build.Obj("Ring");
@@ -117,13 +132,8 @@ static partial class Scenes
 		var aiCorner = Build.Obj("RingEnd_AI", ring, new Vector3(0, 0, 4));
 
 		var canvas = Build.Obj("Canvas");
-		var hud = Build.Page("HUD", canvas);
-		var ui = canvas.AddComponent<UI_Handler>();
-		ui.HUD = hud;
-		ui.Player_HealthBar = Build.Bar("PlayerHealth", hud);
-		ui.Player_StaminaBar = Build.Bar("PlayerStamina", hud);
-		ui.AI_HealthBar = Build.Bar("AIHealth", hud);
-		ui.AI_StaminaBar = Build.Bar("AIStamina", hud);
+		var ui = Hud(canvas, false);
+		var hud = ui.HUD;
 		ui.Player_Img = Build.Img("PlayerPortrait", hud);
 		ui.AI_Img = Build.Img("AIPortrait", hud);
 		ui.Player_Name = Build.Label("PlayerName", hud);
@@ -131,8 +141,6 @@ static partial class Scenes
 		ui.Timer_Txt = Build.Label("Timer", hud);
 		ui.Round_Txt = Build.Label("Round", hud);
 		Build.Button("PauseButton", hud);
-		Build.Button("BlockButton", hud);
-		Build.Button("DodgeButton", hud);
 
 		var ko = Build.Page("KnockdownScreen", canvas);
 		ui.KO_UI = ko;

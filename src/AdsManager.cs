@@ -304,7 +304,7 @@ public class AdsManager : MonoBehaviour {
     /// </summary>
     public void Check_InitGamesDownload()
     {
-
+        DounloadedGamesCount = 0;
         for (int i = 0; i < int.Parse(GameConfigs2015.mee.DownloadGamesCount); i++)
         {
 

@@ -47,6 +47,7 @@ public class PlayerHandler : MonoBehaviour
                 {
                     Selection_Buttons[i].SetActive(false);
                 }
+                Player_Buttonvisibility();
                 Debug.Log("DISABLINGGG");
             }
             else
@@ -61,7 +62,6 @@ public class PlayerHandler : MonoBehaviour
             SpawnPlayer(PlayerPrefs.GetInt("Carrer_Player"));
             SpawnAI(PlayerPrefs.GetInt("Carrer_AI"));
             ResetTrnmt_Btn.SetActive(false);
-            Player_Buttonvisibility();
         }
         else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 1)
         {

@@ -150,7 +150,7 @@ public class PlayerSelectionScript : MonoBehaviour {
         }
         else
         {
-            // Locked: only panel PlayerNo - 1 is shown and the Play button is hidden.
+            // Locked: only panel PlayerNo - 1 is shown, the Play button is hidden and Buy shown.
             for (int i = 0; i < UpgradePanles.Length; i++)
             {
                 if (i == StaticVaraiables.PlayerNo - 1)
@@ -163,7 +163,7 @@ public class PlayerSelectionScript : MonoBehaviour {
                 }
             }
             _playButton.SetActive(false);
-           
+            _goBuyButton.SetActive(true);
         }
     }
 

@@ -97,6 +97,7 @@ public class UIHandler : MonoBehaviour {
 				break;
 		case "Btn_Menu":
 			Time.timeScale=1f;
+			StaticVaraiables._SceneToLoad = "Menu_New";
 			Application.LoadLevel("Loading");
 				break;
 

@@ -24,6 +24,7 @@ public class FightTests
 		var p = new Play(seed: seed);
 		PlayerPrefs.SetInt(StaticVaraiables.Gamemodestring, mode);
 		PlayerPrefs.SetInt("MaxRounds", 3);
+		PlayerPrefs.SetString(StaticVaraiables.PlayerUnlockedStatus, "10000");
 		saved?.Invoke();
 		Application.LoadLevel("Boxing");
 		p.Host.Frames(2);

@@ -11,7 +11,16 @@ public sealed class Play : IDisposable
 	public readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "boxing-test-" + Guid.NewGuid().ToString("N") + ".prefs");
 	public GameHost Host;
 
-	public Play(bool android = false, int seed = 1) { Host = new GameHost(PrefsFile, seed, android); }
+	/// <summary>A first start on a new device: only the given apps installed, nothing recorded by the services yet.</summary>
+	public Play(bool android = false, int seed = 1, params string[] installed)
+	{
+		AppInstallCheck.InstalledApps.Clear();
+		AppInstallCheck.InstalledApps.AddRange(installed);
+		Prime31.PlayGameServices.Achievements.Clear();
+		Prime31.PlayGameServices.Scores.Clear();
+		FBMainMenu.Shares.Clear();
+		Host = new GameHost(PrefsFile, seed, android);
+	}
 
 	/// <summary>Starts the program again on the same saved values.</summary>
 	public void Restart(bool android = false, int seed = 1) { Host = new GameHost(PrefsFile, seed, android); }

@@ -1,7 +1,7 @@
 // Stand-in for the Google Play billing plug-in (GoogleIAB, GoogleIABManager, GooglePurchase,
 // GoogleSkuInfo): no store and no network. It always answers unpaid: a query finds no purchases
 // and no prices, and consuming fails. Only test code sets GoogleIAB.Paid; then every queried sku
-// comes back owned and consuming succeeds, so the game's own handlers run.
+// comes back owned with a price, and consuming succeeds, so the game's own handlers run.
 using UnityEngine;
 using System;
 using System.Collections.Generic;
@@ -24,13 +24,15 @@ public class GoogleIAB {
 
 	public static void queryInventory (string[] skus) {
 		List<GooglePurchase> purchases = new List<GooglePurchase> ();
+		List<GoogleSkuInfo> prices = new List<GoogleSkuInfo> ();
 		if (Paid) {
 			foreach (string sku in skus) {
 				purchases.Add (new GooglePurchase { productId = sku });
+				prices.Add (new GoogleSkuInfo { productId = sku, price = "$1.99" });
 			}
 		}
 		Debug.Log ("Billing: queried " + skus.Length + " skus, " + purchases.Count + " owned");
-		GoogleIABManager.QueryInventorySucceeded (purchases, new List<GoogleSkuInfo> ());
+		GoogleIABManager.QueryInventorySucceeded (purchases, prices);
 	}
 
 	public static void consumeProduct (string sku) {
