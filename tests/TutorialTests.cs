@@ -48,6 +48,8 @@ public class TutorialTests
 		p.Do("wait 0.1");
 		Assert.Equal("Menu_New", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("TutorialDone"));
+		p.Do("wait 0.5");
+		Assert.Contains("pages: MenuPage", p.Screen());
 	}
 
 	[Fact]

@@ -182,14 +182,13 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.owner == (object)b);
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static GameObject Clone(GameObject original, Vector3 position, Quaternion rotation)
 		{
-			GameObject src = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = CloneTree(src, null);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			GameObject copy = CloneTree(original, null);
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			if (!building) Activate(copy);
-			return original is GameObject ? (Object)copy : copy.components[src.components.IndexOf((Component)original)];
+			return copy;
 		}
 
 		static GameObject CloneTree(GameObject src, Transform parent)

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
 		{
 			Vector3 d = target - current;
@@ -79,17 +78,6 @@ namespace UnityEngine
 			double h = degrees * Math.PI / 360.0;
 			float s = (float)Math.Sin(h);
 			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
-		}
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				float sx = 2f * (w * x - y * z);
-				float ex = Math.Abs(sx) >= 1f ? 90f * Math.Sign(sx) : (float)(Math.Asin(sx) * 180 / Math.PI);
-				float ey = (float)(Math.Atan2(2f * (w * y + x * z), 1f - 2f * (x * x + y * y)) * 180 / Math.PI);
-				float ez = (float)(Math.Atan2(2f * (w * z + x * y), 1f - 2f * (x * x + z * z)) * 180 / Math.PI);
-				return new Vector3(Mathf.Repeat(ex, 360f), Mathf.Repeat(ey, 360f), Mathf.Repeat(ez, 360f));
-			}
 		}
 		/// <summary>Turns forward to the direction (yaw and pitch; the game's boxers only turn on the floor).</summary>
 		public static Quaternion LookRotation(Vector3 forward)

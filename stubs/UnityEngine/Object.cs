@@ -32,8 +32,7 @@ namespace UnityEngine
 			GameObject go = o as GameObject ?? (o as Component)?.gameObject;
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone((GameObject)original, position, rotation); }
 	}
 
 	public class GameObject : Object
@@ -151,7 +150,7 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform _parent;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -173,9 +172,7 @@ namespace UnityEngine
 			if (was != gameObject.activeInHierarchy) Engine.ActiveChanged(gameObject, was);
 		}
 		public Transform root { get { return _parent == null ? this : _parent.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 		internal IEnumerable<Transform> Walk() { yield return this; foreach (var c in children.ToList()) foreach (var t in c.Walk()) yield return t; }
 
 		public Vector3 lossyScale { get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
@@ -195,8 +192,6 @@ namespace UnityEngine
 			get { return _parent == null ? localRotation : _parent.rotation * localRotation; }
 			set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void LookAt(Transform target) { LookAt(target.position); }

@@ -65,7 +65,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Log?.Invoke(message?.ToString() ?? "Null"); }
-		public static void LogWarning(object message) { Engine.Log?.Invoke("Warning: " + message); }
 		public static void LogError(object message) { Engine.Log?.Invoke("Error: " + message); }
 	}
 
@@ -88,7 +87,7 @@ namespace UnityEngine
 					var p = line.Split('\t');
 					if (p.Length != 3) continue;
 					string key = Uri.UnescapeDataString(p[1]), v = Uri.UnescapeDataString(p[2]);
-					values[key] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : p[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+					values[key] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : (object)v;
 				}
 			}
 		}
@@ -98,18 +97,15 @@ namespace UnityEngine
 		static void Save()
 		{
 			if (path == null) return;
-			File.WriteAllLines(path, All.Select(v => (v.Value is int ? "i" : v.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(v.Key) + "\t"
+			File.WriteAllLines(path, All.Select(v => (v.Value is int ? "i" : "s") + "\t" + Uri.EscapeDataString(v.Key) + "\t"
 				+ Uri.EscapeDataString(Convert.ToString(v.Value, CultureInfo.InvariantCulture))));
 		}
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; Save(); }
-		public static float GetFloat(string key) { return values.TryGetValue(key, out var v) && v is float f ? f : 0f; }
-		public static void SetFloat(string key, float value) { values[key] = value; Save(); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; Save(); }
@@ -141,7 +137,6 @@ namespace UnityEngine
 		public static void Seed(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 
 	/// <summary>Stands in for an Android Java class: logs the call it would make (no device here).</summary>
