@@ -1,5 +1,5 @@
-// The start: `dotnet run --project host [-- --prefs FILE --seed N --android]` starts the game at its
-// first scene and reads typed commands, one a line, from the keyboard or a piped file.
+// The start: `dotnet run --project host [-- --prefs FILE --seed N --android --installed ID,ID]` starts
+// the game at its first scene and reads typed commands, one a line, from the keyboard or a piped file.
 using System;
 
 static class Program
@@ -14,6 +14,7 @@ static class Program
 			if (args[i] == "--prefs") prefs = args[++i];
 			else if (args[i] == "--seed") seed = int.Parse(args[++i]);
 			else if (args[i] == "--android") android = true;
+			else if (args[i] == "--installed") AppInstallCheck.InstalledApps.AddRange(args[++i].Split(','));
 		}
 		Console.WriteLine("commands: " + GameHost.Usage);
 		var host = new GameHost(prefs, seed, android, Console.WriteLine);

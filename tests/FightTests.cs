@@ -348,4 +348,19 @@ public class FightTests
 		Assert.True(GameManager.Instance.KOCam.enabled);
 		Assert.False(GameManager.Instance.MainCam.GetComponent<Camera>().enabled);
 	}
+
+	[Theory]
+	[InlineData(0, 3, true, false, 450, 0)]
+	[InlineData(0, 3, true, true, 450, 6)]
+	[InlineData(2, 2, true, true, 1, 1)]
+	[InlineData(3, 1, true, false, 500, 0)]
+	[InlineData(0, 3, false, true, 500, 0)]
+	public void TheMatchRewardGoesByBuildTypesResultAndStage(int player, int ai, bool won, bool semiOrFinal, int cash, int gems)
+	{
+		using var p = SavedFight(1, 1, () => { PlayerPrefs.SetInt("Selected_Player", player); PlayerPrefs.SetInt("Selected_AI", ai); PlayerPrefs.SetInt(StaticVaraiables.Totalcash, 1000); });
+		StaticVaraiables.sv_bSemiOrFinal = semiOrFinal;
+		p.Do(won ? "call AIBoxer.Check_AI_KO" : "call BoxerControls.Check_Player_KO", "wait 3.5");
+		Assert.Equal(1000 + cash, PlayerPrefs.GetInt(StaticVaraiables.Totalcash));
+		Assert.Equal(10 + gems, PlayerPrefs.GetInt(StaticVaraiables.sv_iprefGemEarned));
+	}
 }

@@ -47,7 +47,7 @@ public class ServicesTests
 		p.Do("wait 1.6");
 		Assert.Contains("Rate Us", MNUseExample.myScript.Message);
 		int coins = Coins();
-		Assert.Contains("[OpenURL] market://details?id=com.galvidor", p.Do("call MNUseExample.Answer yes"));
+		Assert.Contains("[OpenURL] market://details?id=com.example.boxing", p.Do("call MNUseExample.Answer yes"));
 		Assert.Equal(coins + 500, Coins());
 		Fight(p, 2);
 		p.Do("wait 1.6");
@@ -178,7 +178,7 @@ public class ServicesTests
 		Assert.Equal((true, "Share It"), (FB.IsLoggedIn, label.text));
 		Assert.Equal(new[] { "level complete" }, FBMainMenu.Shares);
 		string log = p.Do("call BtnAct_AdsRelated.Call_Promo", "call BtnAct_AdsRelated.Call_Feedback");
-		Assert.Contains("showPromo(Boxing 3D, GameConfigs2015, OnPromoCodeCallFromNative, Enter Promo Code to get Coins, worth $5.99)", log);
+		Assert.Contains("showPromo(Boxing, GameConfigs2015, OnPromoCodeCallFromNative, Enter Promo Code to get Coins, worth $5.99)", log);
 		Assert.Contains("Feedback mail: would open a mail", log);
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class ImageLoader : MonoBehaviour {
 	public static ImageLoader mee;
-	public string gamePackageName = "com.galvidor.boxing3drealpunchgames";
+	public string gamePackageName = "com.example.boxing";
 
 	void Awake () {
 		mee = this;

@@ -11,7 +11,7 @@ public class gameConfigs : MonoBehaviour {
 	public static float LfAdDelay;
 	public static string NoAdsDone = "NoAdsDone";
 	public static bool IsSubscribePopupOpened;
-	public string gameName = "Boxing 3D";
+	public string gameName = "Boxing";
 
 	void Awake () {
 		mee = this;
