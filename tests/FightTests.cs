@@ -169,6 +169,18 @@ public class FightTests
 		Assert.Equal(cash, RewardManager.staticScript.mi_playerCash);
 	}
 
+	[Theory]
+	[InlineData(0, 8)]
+	[InlineData(1, 11)]
+	[InlineData(3, 15)]
+	public void TheWornGloveRaisesThePunchPower(int glove, float crossDamage)
+	{
+		using var p = SavedFight(1, 1, () => PlayerPrefs.SetInt(StaticVaraiables.PlayerGloveDetails + 0, glove));
+		Calm(p);
+		p.Do("tap right", "wait 0.4");
+		Assert.Equal(100 - crossDamage, AIBoxer.Instance.AI_Health);
+	}
+
 	[Fact]
 	public void AHitAtFiveHealthKnocksDownInsteadOfHurting()
 	{
