@@ -21,7 +21,7 @@ namespace UnityEngine
 		class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<(Object obj, float due)> doomed = new List<(Object, float)>();
+		static readonly List<Object> doomed = new List<Object>();
 		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
 
 		/// <summary>Where Debug.Log output goes; the host prints it, tests may collect it.</summary>
@@ -69,7 +69,7 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines();
 			foreach (var b in Live()) if (Alive(b) && b.started) Call(b, "LateUpdate", null, false);
-			Flush(false);
+			Flush();
 			Input.Clear();
 		}
 
@@ -86,7 +86,7 @@ namespace UnityEngine
 			string name = pendingScene;
 			pendingScene = null;
 			foreach (var go in Objects.Where(g => g.transform.parent == null && !g.keep).ToList()) Kill(go);
-			Flush(true);
+			Flush();
 			building = true;
 			built.Clear();
 			try { scenes[name](); }
@@ -144,18 +144,18 @@ namespace UnityEngine
 			if (b.enabled) Wake(b); else Sleep(b);
 		}
 
-		internal static void Destroy(Object o, float delay = 0)
+		internal static void Destroy(Object o)
 		{
-			if (o) doomed.Add((o, Time.time + delay));
+			if (o) doomed.Add(o);
 		}
 
-		static void Flush(bool all)
+		static void Flush()
 		{
-			foreach (var d in doomed.Where(d => all || d.due <= Time.time).ToList())
+			foreach (var o in doomed.ToList())
 			{
-				doomed.Remove(d);
-				if (d.obj is GameObject go) Kill(go);
-				else if (d.obj is Component c && c)
+				doomed.Remove(o);
+				if (o is GameObject go) Kill(go);
+				else if (o is Component c && c)
 				{
 					if (c is MonoBehaviour b) { Sleep(b); if (b.awoken) Call(b, "OnDestroy", null, false); Forget(b); }
 					c.gameObject.components.Remove(c);

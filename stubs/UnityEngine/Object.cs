@@ -26,7 +26,6 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		public static void Destroy(Object o) { Engine.Destroy(o); }
-		public static void Destroy(Object o, float t) { Engine.Destroy(o, t); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o as GameObject ?? (o as Component)?.gameObject;
@@ -80,8 +79,6 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return components.Where(c => c).OfType<T>().ToArray(); }
 		public T[] GetComponentsInChildren<T>() { return transform.Walk().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray(); }
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!activeInHierarchy) return;
@@ -91,7 +88,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -104,7 +100,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
