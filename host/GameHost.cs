@@ -27,6 +27,7 @@ public class GameHost
 		UnityEngine.Random.Seed(seed);
 		Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		AudioListener.volume = 1f;
+		Input.acceleration = Vector3.zero;
 		Build.Pages.Clear();
 		Build.Bars.Clear();
 		Scenes.Register();
@@ -75,8 +76,9 @@ public class GameHost
 			case "tap": Tap(a[1]); break;
 			case "swipe": Swipe(a[1], a[2]); break;
 			case "key": Input.PressKey(a[1].ToLowerInvariant()); Frames(1); break;
-			case "mouse": Mouse(a[1], a[2]); break;
-			case "wait": Wait(float.Parse(a[1], CultureInfo.InvariantCulture)); break;
+			case "mouse": Mouse(a[1], a[2], a.Length > 3 ? a[3] : "right"); break;
+			case "tilt": Input.acceleration = new Vector3(Number(a[1]), Number(a[2]), Number(a[3])); Frames(1); break;
+			case "wait": Wait(Number(a[1])); break;
 			case "screen": Say(Screen()); break;
 			case "prefs": Say(string.Join("\n", PlayerPrefs.All.Select(p => p.Key + " = " + p.Value))); break;
 			case "quit": return false;
@@ -87,7 +89,9 @@ public class GameHost
 		return true;
 	}
 
-	public const string Usage = "call Type.Method [arg] | tap left|right | swipe up|down|left|right left|right | key K | mouse Object down|drag|up | wait S | screen | prefs | quit";
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	public const string Usage = "call Type.Method [arg] | tap left|right | swipe up|down|left|right left|right | key K | mouse Object down|drag [left|right|up|down]|up | tilt X Y Z | wait S | screen | prefs | quit";
 
 	/// <summary>What a UI button does: the method runs on the active script of that type, then a frame passes.</summary>
 	public void Call(string target, string arg)
@@ -133,12 +137,14 @@ public class GameHost
 		Frames(1);
 	}
 
-	/// <summary>The mouse on an object: down at the middle, each drag 20 pixels to the right, up where it is.</summary>
-	void Mouse(string name, string what)
+	/// <summary>The mouse on an object: down at the middle, each drag 20 pixels in its direction (up is +y), up where it is.</summary>
+	void Mouse(string name, string what, string direction)
 	{
+		var step = direction == "up" ? new Vector3(0, 20, 0) : direction == "down" ? new Vector3(0, -20, 0) : direction == "left" ? new Vector3(-20, 0, 0) : new Vector3(20, 0, 0);
+		if (!new[] { "up", "down", "left", "right" }.Contains(direction)) throw new FormatException();
 		var go = Engine.ActiveObjects.FirstOrDefault(g => g.name == name);
 		if (go == null) { Say("no active " + name); return; }
-		Vector3 at = what == "down" ? new Vector3(400, 300, 0) : what == "drag" ? Input.mousePosition + new Vector3(20, 0, 0) : Input.mousePosition;
+		Vector3 at = what == "down" ? new Vector3(400, 300, 0) : what == "drag" ? Input.mousePosition + step : Input.mousePosition;
 		Input.SetMouse(at, what == "down", what == "up");
 		go.SendMessage(what == "down" ? "OnMouseDown" : what == "drag" ? "OnMouseDrag" : "OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
 		Frames(1);
@@ -154,6 +160,10 @@ public class GameHost
 		sb.Append("pages: ").Append(string.Join(", ", Build.Pages.Where(p => p && p.activeInHierarchy).Select(p => p.name))).Append('\n');
 		foreach (var t in live.SelectMany(g => g.GetComponents<Text>()).Where(t => t.enabled && !string.IsNullOrEmpty(t.text) && t.transform.lossyScale.x != 0))
 			sb.Append("  ").Append(t.gameObject.name).Append(": ").Append(t.text.Replace("\n", " ")).Append('\n');
+		foreach (var t in live.SelectMany(g => g.GetComponents<TextMesh>()).Where(t => !string.IsNullOrEmpty(t.text)))
+			sb.Append("  ").Append(t.gameObject.name).Append(": ").Append(t.text).Append('\n');
+		var cameras = live.SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).Select(c => c.gameObject.name);
+		if (cameras.Any()) sb.Append("camera: ").Append(string.Join(", ", cameras)).Append('\n');
 		var bars = Build.Bars.Where(b => b && b.gameObject.activeInHierarchy).Select(b => b.gameObject.name + " " + b.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 		if (bars.Any()) sb.Append("bars: ").Append(string.Join(", ", bars)).Append('\n');
 		var sliders = live.SelectMany(g => g.GetComponents<Slider>()).Select(s => s.gameObject.name + " " + s.value.ToString("0.00", CultureInfo.InvariantCulture));

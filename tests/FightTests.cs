@@ -197,6 +197,7 @@ public class FightTests
 		Assert.True(p.Until(() => BoxerControls.Instance.Player_KO, 120));
 		p.Do("wait 3.2");
 		Assert.Contains("KnockdownScreen", p.Screen());
+		Assert.Contains("camera: KOCamera\n", p.Screen());
 	}
 
 	[Fact]
@@ -208,6 +209,7 @@ public class FightTests
 		Assert.Equal(1f, UI_Handler.Instance.KO_Slider.value);
 		p.Do("wait 8");
 		Assert.Equal(GameManager.GameStates.Is_Playing, GameManager.Instance.Game_State);
+		Assert.Contains("camera: MainCamera\n", p.Screen());
 		Assert.Equal(25, BoxerControls.Instance.Player_Health);
 		Assert.Equal(0f, UI_Handler.Instance.KO_Slider.value);
 	}

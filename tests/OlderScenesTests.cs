@@ -116,14 +116,19 @@ public class OlderScenesTests
 		Assert.Equal(0.4f, p.Find("VideoCountdown").GetComponent<Image>().fillAmount, 1);
 		Assert.True(Sees(p, () => p.Find("WatchVideoPopup") == null, 1.5f));
 
-		Input.acceleration = new Vector3(0.75f, 0, -1);
-		p.Do("wait 0.1");
-		Assert.Contains("Accel: A 1.25\n  AccelX: X 0.75\n  AccelY: Y 0\n  AccelZ: Z -1\n", p.Screen());
-		Assert.Equal(0.75f, p.Find("TiltSlider").GetComponent<Slider>().value, 3);
-		Input.acceleration = Vector3.zero;
+		p.Do("tilt 0.6 0.8 0");
+		Assert.Contains("Accel: A 1\n  AccelX: X 0.6\n  AccelY: Y 0.8\n  AccelZ: Z 0\n", p.Screen());
+		Assert.Contains("TiltSlider 0.60", p.Screen());
+		p.Do("tilt -2 0 0");
+		Assert.Contains("TiltSlider -1.00", p.Screen());
 
 		Assert.Contains("MOUSE DRAG\nRIGHT", p.Do("mouse DragPad down", "mouse DragPad drag"));
 		Assert.DoesNotContain("RIGHT", p.Do("mouse DragPad drag", "mouse DragPad up"));
+		foreach (var (direction, logged) in new[] { ("left", "Left"), ("up", "UP"), ("down", "Down") })
+		{
+			string log = p.Do("mouse DragPad down", "mouse DragPad drag " + direction, "mouse DragPad drag " + direction, "mouse DragPad up");
+			Assert.Single(log.Split('\n'), l => l == logged);
+		}
 
 		PlayerPrefs.DeleteKey("Carrer_AI");
 		p.Do("call UIHandler.OnBtnClick Btn_Retry");

@@ -169,9 +169,10 @@ public class ServicesTests
 	{
 		using var p = new Play();
 		var label = FBLoginButton.Obj.LoginText;
-		Assert.Equal("Connect", label.text);
+		Assert.Contains("FBLabel: Connect\n", p.Screen());
 		p.Do("mouse FBButton down", "wait 0.6");
-		Assert.Equal((true, "Disconnect"), (FB.IsLoggedIn, label.text));
+		Assert.Contains("FBLabel: Disconnect\n", p.Screen());
+		Assert.True(FB.IsLoggedIn);
 		p.Do("mouse FBButton down", "wait 0.6");
 		Assert.Equal((false, "Connect"), (FB.IsLoggedIn, label.text));
 		p.Do("call FBLoginButton.extClick shareOnly", "wait 0.6");
