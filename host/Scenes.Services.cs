@@ -2,7 +2,7 @@
 // InAppPurchaseManager, NativePopUp, AchievementUnlocker and BtnAct_AdsRelated with the plug-in
 // stand-ins they reach through their static fields, and the publisher's server config as plain
 // values: two games to download, the rate prompt at level 2, the share prompt at level 3, the
-// discount popup every third launch. It also holds the Facebook button (FBLoginButton): NativePopUp
+// discount popup every third launch, and the store's price of each product. It also holds the Facebook button (FBLoginButton): NativePopUp
 // reaches it through FBLoginButton.Obj from any scene (the share prompt comes after a fight), so it
 // must outlive scene loads; it stays shown when connected (ShouldBeActive), as hiding it would hide
 // nothing else here.
@@ -30,6 +30,10 @@ static partial class Scenes
 		GameConfigs2015.ShareLevels_ex = new List<int> { 3 };
 		GameConfigs2015.Coins_rate = 500;
 		GameConfigs2015.Coins_Share = 500;
+		string[] storePrices = { "$2.99", "$3.99", "$5.99", "$0.99", "$1.99", "$3.49", "$4.99", "$6.99", "$2.49" };
+		GoogleIAB.Prices = new Dictionary<string, string>();
+		for (int i = 0; i < storePrices.Length; i++)
+			GoogleIAB.Prices[InAppPurchaseManager.allSkus[i]] = storePrices[i];
 
 		var fb = Build.Obj("FBButton", services);
 		fb.AddComponent<Collider>();

@@ -120,9 +120,10 @@ public class MenuTests
 	public void Job6_RewardedVideosCountDownAndUnlockTheFighter()
 	{
 		using var p = Menu("quickmode");
-		p.Do(Click("playernext"), "call PlayerSelectionScript.WatchSuccess");
+		const string watch = "call BtnAct_AdsRelated.Call_RewardVideo 1";
+		p.Do(Click("playernext"), watch, "call GoogleMobileAdsDemoScript.Finish", "call GoogleMobileAdsDemoScript.Finish");
 		Assert.Contains("UnlockVideos1: Watch 2", p.Screen());
-		p.Do("call PlayerSelectionScript.WatchSuccess", "call PlayerSelectionScript.WatchSuccess");
+		p.Do(watch, "call GoogleMobileAdsDemoScript.Finish", watch, "call GoogleMobileAdsDemoScript.Finish");
 		Assert.Equal(("11000", 1000), (PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus), Int(StaticVaraiables.Totalcash)));
 		Assert.Contains("PlayButtonText: PLAY", p.Screen());
 		NoErrors(p);

@@ -114,11 +114,13 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void Job24_UnpaidBillingShowsBuyAndPaidRunsTheGamesHandlers()
+	public void Job24_UnpaidBillingShowsThePricesAndPaidRunsTheGamesHandlers()
 	{
 		using var p = new Play(android: true);
-		Assert.Contains("0 owned", p.Do("wait 5.5"));
 		Assert.All(UI_Manager.Instance.InAppTexts, t => Assert.Equal("Buy", t.text));
+		Assert.Contains("9 prices, 0 owned", p.Do("wait 5.5"));
+		p.Restart(android: true);
+		Assert.Equal(GoogleIAB.Prices.Values, UI_Manager.Instance.InAppTexts.Select(t => t.text));
 		Assert.Equal(1000, Coins());
 		p.Restart(android: true);
 		GoogleIAB.Paid = true;
@@ -126,9 +128,7 @@ public class ServicesTests
 		Assert.Equal(1000 + 10000 + 25000 + 50000 + 75000 + 100000, Coins());
 		Engine.Invoke(p.Find("Services").GetComponent<InAppPurchaseManager>(), "purchaseSucceededEvent", new GooglePurchase { productId = InAppPurchaseManager.allSkus[2] });
 		Assert.Equal((10, "11111"), (PlayerPrefs.GetInt(StaticVaraiables.unlockedLevelStatus), PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus)));
-		Assert.Contains("worth $1.99", p.Do("call BtnAct_AdsRelated.Call_Promo"));
-		p.Restart(android: true);
-		Assert.All(UI_Manager.Instance.InAppTexts, t => Assert.Equal("$1.99", t.text));
+		Assert.Contains("worth $0.99", p.Do("call BtnAct_AdsRelated.Call_Promo"));
 	}
 
 	[Fact]

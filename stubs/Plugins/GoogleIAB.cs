@@ -1,7 +1,8 @@
 // Stand-in for the Google Play billing plug-in (GoogleIAB, GoogleIABManager, GooglePurchase,
-// GoogleSkuInfo): no store and no network. It always answers unpaid: a query finds no purchases
-// and no prices, and consuming fails. Only test code sets GoogleIAB.Paid; then every queried sku
-// comes back owned with a price, and consuming succeeds, so the game's own handlers run.
+// GoogleSkuInfo): no store and no network. A query answers with the store's price of each queried
+// sku that the price table (Prices, the store's data that the host sets) holds. It always answers
+// unpaid: a query finds no purchases, and consuming fails. Only test code sets GoogleIAB.Paid;
+// then every queried sku comes back owned, and consuming succeeds, so the game's own handlers run.
 using UnityEngine;
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ public class GoogleSkuInfo {
 
 public class GoogleIAB {
 	public static bool Paid;
+	public static Dictionary<string, string> Prices = new Dictionary<string, string> ();
 
 	public static void init (string publicKey) {
 		Debug.Log ("Billing: started (no store)");
@@ -25,13 +27,16 @@ public class GoogleIAB {
 	public static void queryInventory (string[] skus) {
 		List<GooglePurchase> purchases = new List<GooglePurchase> ();
 		List<GoogleSkuInfo> prices = new List<GoogleSkuInfo> ();
-		if (Paid) {
-			foreach (string sku in skus) {
+		foreach (string sku in skus) {
+			string price;
+			if (Prices.TryGetValue (sku, out price)) {
+				prices.Add (new GoogleSkuInfo { productId = sku, price = price });
+			}
+			if (Paid) {
 				purchases.Add (new GooglePurchase { productId = sku });
-				prices.Add (new GoogleSkuInfo { productId = sku, price = "$1.99" });
 			}
 		}
-		Debug.Log ("Billing: queried " + skus.Length + " skus, " + purchases.Count + " owned");
+		Debug.Log ("Billing: queried " + skus.Length + " skus, " + prices.Count + " prices, " + purchases.Count + " owned");
 		GoogleIABManager.QueryInventorySucceeded (purchases, prices);
 	}
 
