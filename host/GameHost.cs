@@ -122,11 +122,17 @@ public class GameHost
 		Frames(1);
 	}
 
+	/// <summary>A move of that many pixels on screen in a typed direction (up is +y).</summary>
+	static Vector3 Step(string direction, float pixels)
+	{
+		if (!new[] { "up", "down", "left", "right" }.Contains(direction)) throw new FormatException();
+		return direction == "up" ? new Vector3(0, pixels, 0) : direction == "down" ? new Vector3(0, -pixels, 0) : direction == "left" ? new Vector3(-pixels, 0, 0) : new Vector3(pixels, 0, 0);
+	}
+
 	/// <summary>A swipe of 200 pixels held for 0.3 s, so it is not also taken for a tap.</summary>
 	void Swipe(string direction, string pad)
 	{
-		var d = direction == "up" ? new Vector2(0, 200) : direction == "down" ? new Vector2(0, -200) : direction == "left" ? new Vector2(-200, 0) : new Vector2(200, 0);
-		if (!new[] { "up", "down", "left", "right" }.Contains(direction)) throw new FormatException();
+		Vector2 d = Step(direction, 200);
 		Press(pad);
 		Input.SetTouch(TouchPhase.Began, touchAt);
 		Frames(1);
@@ -140,8 +146,7 @@ public class GameHost
 	/// <summary>The mouse on an object: down at the middle, each drag 20 pixels in its direction (up is +y), up where it is.</summary>
 	void Mouse(string name, string what, string direction)
 	{
-		var step = direction == "up" ? new Vector3(0, 20, 0) : direction == "down" ? new Vector3(0, -20, 0) : direction == "left" ? new Vector3(-20, 0, 0) : new Vector3(20, 0, 0);
-		if (!new[] { "up", "down", "left", "right" }.Contains(direction)) throw new FormatException();
+		var step = Step(direction, 20);
 		var go = Engine.ActiveObjects.FirstOrDefault(g => g.name == name);
 		if (go == null) { Say("no active " + name); return; }
 		Vector3 at = what == "down" ? new Vector3(400, 300, 0) : what == "drag" ? Input.mousePosition + step : Input.mousePosition;

@@ -2,10 +2,10 @@
 // InAppPurchaseManager, NativePopUp, AchievementUnlocker and BtnAct_AdsRelated with the plug-in
 // stand-ins they reach through their static fields, and the publisher's server config as plain
 // values: two games to download, the rate prompt at level 2, the share prompt at level 3, the
-// discount popup every third launch, and the store's price of each product. It also holds the Facebook button (FBLoginButton): NativePopUp
-// reaches it through FBLoginButton.Obj from any scene (the share prompt comes after a fight), so it
-// must outlive scene loads; it stays shown when connected (ShouldBeActive), as hiding it would hide
-// nothing else here.
+// discount popup every third launch, and the store's price of each product. It also holds the
+// Facebook button (FBLoginButton): NativePopUp reaches it through FBLoginButton.Obj from any scene
+// (the share prompt comes after a fight), so it must outlive scene loads; it stays shown when
+// connected (ShouldBeActive), as hiding it would hide nothing else here.
 using System.Collections.Generic;
 using UnityEngine;
 
