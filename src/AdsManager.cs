@@ -41,8 +41,11 @@ public class AdsManager : MonoBehaviour {
         if(Application.platform == RuntimePlatform.Android){
 
             // Order matters here. Install states must be refreshed before the next offered game is
-            // picked and before a pending request is rewarded.
+            // picked and before a pending request is rewarded. The game offered so far this session
+            // is checked before the pick moves on from it.
             Check_InitGamesDownload();
+            if (GameConfigs2015.CurrentDownloadGame > 0)
+                Check_ReqestedGamesDownload();
             CheckForCurrentGame();
             Check_ReqestedGamesDownload();
             Check_DiscountPopUp();

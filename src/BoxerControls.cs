@@ -169,7 +169,7 @@ public class BoxerControls : MonoBehaviour {
 			break;
 		case "y":
 			BoxerAnimController.SetInteger ("PlayerState", 22);
-			Player_State = PlayerAction.Overhead;
+			Player_State = PlayerAction.Uppercut_Left;
 			break;
 		case "u":
 			BoxerAnimController.SetInteger ("PlayerState", 100);
@@ -177,7 +177,7 @@ public class BoxerControls : MonoBehaviour {
 			break;
 		case "i":
 			BoxerAnimController.SetInteger ("PlayerState", 200);
-			Player_State = PlayerAction.Overhead;
+			Player_State = PlayerAction.Overhead_Left;
 			break;
 		case "a":
 			BoxerAnimController.SetInteger ("PlayerState", 6);

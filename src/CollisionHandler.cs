@@ -220,11 +220,9 @@ public class CollisionHandler : MonoBehaviour
                         AIBoxer.Instance.AI_Health -= BoxerControls.Instance.Player_PunchPower - 2;
                         HUDRoundAnimation.Instance.PlayerHitTextAnimation();
                         RewardManager.staticScript.HitsGiven();
+                        RewardManager.staticScript.CashRewardOnSuccessPunch(ePunch_STATE.JAB);
                         PlayerHitVal += 1;
                     }
-                    // For a jab the cash reward is given even when the hit causes a knockout,
-                    // because this call sits outside the else.
-                    RewardManager.staticScript.CashRewardOnSuccessPunch(ePunch_STATE.JAB);
 
                     Audio_Manager.Instance.Punch_Land();
                     Audio_Manager.Instance.HurtSoundAI();

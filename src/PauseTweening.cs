@@ -39,10 +39,7 @@ public class PauseTweening : MonoBehaviour {
 		
 	}
 	
-	/// <summary>
-	/// Receives the tweened value as an int, so the slide moves in whole units.
-	/// </summary>
-	void SlideBtnsEffect(int _value)
+	void SlideBtnsEffect(float _value)
 	{
 		mrect_btnGroup.anchoredPosition = new Vector2 (0,_value);
 		
@@ -53,7 +50,7 @@ public class PauseTweening : MonoBehaviour {
 		
 		iTween.ValueTo(this.gameObject, iTween.Hash("from", 0, "to", -250,  "time", 0.1,  "delay", 0,  "OnUpdate", "SlideBtnsEffect", "OnUpdateTarget", this.gameObject ));
 		
-		iTween.ValueTo(this.gameObject, iTween.Hash("from", 0, "to", 1,  "time", 0.1f,  "delay", 0.15,  "OnUpdate", "FadeEffect", "OnUpdateTarget", this.gameObject, "OnComplete", "OutComplete", "OnCompleteTarget", this.gameObject ));
+		iTween.ValueTo(this.gameObject, iTween.Hash("from", 1, "to", 0,  "time", 0.1f,  "delay", 0.15,  "OnUpdate", "FadeEffect", "OnUpdateTarget", this.gameObject, "OnComplete", "OutComplete", "OnCompleteTarget", this.gameObject ));
 
 	}
 	

@@ -263,11 +263,11 @@ public class Tournament_Handler : MonoBehaviour
 	public void FinalroundPrefs()
 	{
 		PlayerPrefs.SetInt("T1_Index" + selectedtrophy, 1);
-		// Stores selectedtrophy + 2. For example, winning trophy 0 stores 2, which with zero-based
-		// indices counts the won trophy and the next one.
-		PlayerPrefs.SetInt(StaticVaraiables.UnlockedTrophysNo,selectedtrophy+2);
+		// Stores selectedtrophy + 2 unless more are open already. For example, winning trophy 0
+		// stores 2, which with zero-based indices counts the won trophy and the next one.
+		PlayerPrefs.SetInt(StaticVaraiables.UnlockedTrophysNo,Mathf.Max(PlayerPrefs.GetInt(StaticVaraiables.UnlockedTrophysNo),selectedtrophy+2));
 		PlayBtn.SetActive (false);
-		Debug.Log ("VALUE NOW" + selectedtrophy + 2);
+		Debug.Log ("VALUE NOW" + (selectedtrophy + 2));
 	}
 	/// <summary>
 	/// Only the three round markers are deleted; the pick and FAI keys stay until the rounds run

@@ -286,6 +286,7 @@ public class TutorialControls : MonoBehaviour {
             // counting from zero.
             KO_count = 0;
             CancelInvoke("Check_Player_KO");
+            return;
         }
 		KO_count ++;
     }

@@ -283,9 +283,8 @@ public class TweenHandler : MonoBehaviour {
 			}
 			else 
 			{
-				// The image tween runs toward the alpha saved in mc_Originalcolor, and
-				// OnSpriteFadeReverseComplete then sets alpha 0.
-				iTween.ValueTo (gameObject, iTween.Hash ("from", gameObject.GetComponent<Image> ().color.a, "to", mc_Originalcolor.a, "Time", mf_Time, "delay", mf_RevDelay, "easetype", effectType, "onupdate", "SpriteFade", "oncomplete", "OnSpriteFadeReverseComplete", "oncompletetarget", gameObject));
+				// The image fades to alpha 0 like the text, and OnSpriteFadeReverseComplete pins it there.
+				iTween.ValueTo (gameObject, iTween.Hash ("from", gameObject.GetComponent<Image> ().color.a, "to", 0, "Time", mf_Time, "delay", mf_RevDelay, "easetype", effectType, "onupdate", "SpriteFade", "oncomplete", "OnSpriteFadeReverseComplete", "oncompletetarget", gameObject));
 			}
 		}
 		else if (m_EffectType == e_EffectType.ImageFill)
@@ -297,7 +296,7 @@ public class TweenHandler : MonoBehaviour {
 
 		if (mb_WithAlphaFade) 
 		{
-			iTween.ValueTo(gameObject, iTween.Hash("from", gameObject.GetComponent<Image>().color.a, "to", mc_Originalcolor.a, "Time", mf_Time, "delay", mf_RevDelay, "easetype", effectType, "onupdate", "SpriteFade", "oncomplete", "OnSpriteFadeReverseComplete", "oncompletetarget", gameObject));
+			iTween.ValueTo(gameObject, iTween.Hash("from", gameObject.GetComponent<Image>().color.a, "to", 0, "Time", mf_Time, "delay", mf_RevDelay, "easetype", effectType, "onupdate", "SpriteFade", "oncomplete", "OnSpriteFadeReverseComplete", "oncompletetarget", gameObject));
 		}
 
 		if (mb_isBG) {

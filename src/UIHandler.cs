@@ -52,7 +52,8 @@ public class UIHandler : MonoBehaviour {
 			break;
 		case "Btn_Resume":
 			// Time is restarted first, since iTween runs on scaled time by default and the exit
-			// tween would not advance while it is 0.
+			// tween would not advance while it is 0. A StopTime still pending is cancelled.
+			CancelInvoke("StopTime");
 			Time.timeScale = 1f;
 			RequesttoDisableUIObject(0);
 			break;

@@ -165,8 +165,8 @@ public class UpgradePage : MonoBehaviour {
 		mtNiviaAmt.text = m_playerUpgardes [StaticVaraiables.PlayerNo].miNiviaPrice.ToString();
 	}
 	/// <summary>
-	/// Hides every buy, own image and own text object, then shows only the pair for slot val.
-	/// Ownership is read from GloveNo, so callers pass GloveNo as val.
+	/// Hides every buy, own image and own text object, then shows only the pair for slot val,
+	/// by that slot's ownership.
 	/// </summary>
 	void ActivatingBuyButton(int val)
 	{
@@ -188,7 +188,7 @@ public class UpgradePage : MonoBehaviour {
 			OwnTxt[i].SetActive(false);
 
 		}
-		if (a.Substring (GloveNo, 1) == "1") 
+		if (a.Substring (val, 1) == "1") 
 		{
 			BuyButton [val].SetActive (false);
 			OwnImages[val].SetActive(false);

@@ -141,6 +141,9 @@ public class MenuTests
 		p.Do("call UpgradePage.OnButtonClick kit1", "call UpgradePage.OnButtonClick buy", "call UpgradePage.OnButtonClick kit3", "call UpgradePage.OnButtonClick buy", "wait 1");
 		Assert.Equal(("110", 500, "pages: ShopPage"), (PlayerPrefs.GetString(StaticVaraiables.PlayerUpgrade + 0), Int(StaticVaraiables.Totalcash), Pages(p)));
 		Assert.Equal(2, Int(StaticVaraiables.PlayerGloveDetails + 0));
+		p.Do(Go("back"));
+		Assert.Contains("Kit1Owned: OWNED", p.Screen());
+		Assert.DoesNotContain("BuyKit1Text", p.Screen());
 		NoErrors(p);
 	}
 

@@ -33,7 +33,7 @@ public class OlderScenesTests
 		p.Do("call UIHandler.OnBtnClick Btn_Settings", "wait 0.5");
 		Assert.Null(p.Find("MainPage"));
 		Assert.Equal(0f, T(p, "SettingsPanel").localPosition.x, 3);
-		p.Do("call UIHandler.OnBtnClick Btn_Back", "call UIHandler.OnBtnClick Btn_Store", "wait 0.5");
+		p.Do("call UIHandler.OnBtnClick Btn_Back", "wait 0.5", "call UIHandler.OnBtnClick Btn_Store", "wait 0.5");
 		Assert.Null(p.Find("SettingsPage"));
 		Assert.Equal(1f, p.Find("StoreOfferBar").GetComponent<Image>().fillAmount, 3);
 		p.Do("call UIHandler.OnBtnClick Btn_Pause", "wait 0.8");
@@ -42,10 +42,14 @@ public class OlderScenesTests
 		Assert.Equal(1f, Time.timeScale);
 		p.Do("wait 0.3");
 		Assert.Equal(0f, Time.timeScale);
-		p.Do("call UIHandler.OnBtnClick Btn_Resume", "wait 0.5");
+		p.Do("call UIHandler.OnBtnClick Btn_Resume", "wait 0.2");
+		Assert.InRange(p.Find("MenuBackground").GetComponent<Image>().color.a, 0.05f, 0.95f);
+		p.Do("wait 0.3");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(-1000f, T(p, "MenuButtons").localPosition.x, 3);
 		Assert.Equal(0f, T(p, "MenuTitle").localScale.x, 3);
+		p.Do("call UIHandler.OnBtnClick Btn_Pause", "wait 0.3", "call UIHandler.OnBtnClick Btn_Resume", "wait 1");
+		Assert.Equal(1f, Time.timeScale);
 		var page = p.Find("MainPage");
 		p.Do("call UIHandler.OnBtnClick Btn_Pause", "wait 1.1", "call UIHandler.OnBtnClick Btn_Retry");
 		Assert.Equal(1f, Time.timeScale);

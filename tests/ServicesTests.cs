@@ -85,6 +85,13 @@ public class ServicesTests
 		p.Restart(android: true);
 		Assert.Null(p.Find("FreeCash"));
 		Assert.Equal(coins + 10000, Coins());
+
+		using var q = new Play(android: true);
+		q.Do("call AdsManager.Call_DownloadGame", "call MNUseExample.Answer yes", "call AdsManager.OnApplicationPause false", "call MNUseExample.Answer no");
+		AppInstallCheck.InstalledApps.Add(Offered());
+		Application.LoadLevel("Menu_New");
+		q.Do("wait 0.1");
+		Assert.Equal(1000 + 5000, Coins());
 	}
 
 	[Fact]
