@@ -56,8 +56,8 @@ public class UpgradePage : MonoBehaviour {
 				PlayerPrefs.SetString(StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo, PlayerPrefs.GetString(StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo));
 		}
 
-		// GloveNo keeps its value between enables, so the details and price shown follow the last
-		// glove picked while the buy and kit highlight start at glove 0.
+		// The details, price, buy and kit highlight all start at glove 0.
+		GloveNo = 0;
 		UpdateGloveDetails();
 		ButtonEffect(0);
 		ActivatingBuyButton(0);

@@ -142,6 +142,7 @@ public class MenuTests
 		Assert.Equal(("110", 500, "pages: ShopPage"), (PlayerPrefs.GetString(StaticVaraiables.PlayerUpgrade + 0), Int(StaticVaraiables.Totalcash), Pages(p)));
 		Assert.Equal(2, Int(StaticVaraiables.PlayerGloveDetails + 0));
 		p.Do(Go("back"));
+		Assert.Contains("GloveName: LEATHER", p.Screen());
 		Assert.Contains("Kit1Owned: OWNED", p.Screen());
 		Assert.DoesNotContain("BuyKit1Text", p.Screen());
 		NoErrors(p);
