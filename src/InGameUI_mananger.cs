@@ -69,7 +69,7 @@ public class InGameUI_mananger : MonoBehaviour {
 		case eGAME_STATE.LEVELFAILED:
 			if(ButtonName == "menu")
 			{	
-				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, 1);
+				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.QUICK);
 				StaticVaraiables._SceneToLoad = "Menu_New";
 				
 				LoadGame();
@@ -108,7 +108,7 @@ public class InGameUI_mananger : MonoBehaviour {
 		case eGAME_STATE.QUIT:
 			if(ButtonName == "menu")
 			{	
-				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, 1);
+				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.QUICK);
 				StaticVaraiables._SceneToLoad = "Menu_New";
 
 				LoadGame();
@@ -129,7 +129,7 @@ public class InGameUI_mananger : MonoBehaviour {
 		case eGAME_STATE.LEVELPASSED:
 			if(ButtonName == "menu")
 			{	
-				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, 1);
+				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.QUICK);
 				StaticVaraiables._SceneToLoad = "Menu_New";
 				LoadGame();
 			}

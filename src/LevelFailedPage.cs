@@ -23,7 +23,7 @@ public class LevelFailedPage : MonoBehaviour {
 
 		// Together with the check below: mode 1 shows restart and reward; mode 2 hides restart and
 		// reward and shows the belt; any other mode hides restart and shows the reward.
-		if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 1)
+		if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.QUICK)
 		{
 			
 			_goRestartButton.SetActive (true);
@@ -37,7 +37,7 @@ public class LevelFailedPage : MonoBehaviour {
 
 		}
 
-		if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 2)
+		if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY)
 		{
 			_goBeltImage.SetActive(true);
 			_Rewardobj.SetActive(false);

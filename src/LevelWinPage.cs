@@ -19,7 +19,7 @@ public class LevelWinPage : MonoBehaviour {
 		myScript = this;
 		_goBg.SetActive(true);
 		StaticVaraiables.mGameState = eGAME_STATE.LEVELPASSED;
-		if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 2)
+		if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY)
 		{
 			if(StaticVaraiables.sv_bSemiOrFinal == true)
 			{

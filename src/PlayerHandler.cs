@@ -34,7 +34,7 @@ public class PlayerHandler : MonoBehaviour
         Player_Index = StaticVaraiables.PlayerNo;
         print("Player No" + Player_Index);
         Debug.Log(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring));
-        if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 3)
+        if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.CHAMPIONSHIP)
         {
             Player_Index = PlayerPrefs.GetInt("Carrer_Player");
             AI_Index = PlayerPrefs.GetInt("Carrer_AI");
@@ -63,7 +63,7 @@ public class PlayerHandler : MonoBehaviour
             SpawnAI(PlayerPrefs.GetInt("Carrer_AI"));
             ResetTrnmt_Btn.SetActive(false);
         }
-        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 1)
+        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.QUICK)
         {
             Player_Index = PlayerPrefs.GetInt("Selected_Player");
             AI_Index = PlayerPrefs.GetInt("Selected_AI");
@@ -79,7 +79,7 @@ public class PlayerHandler : MonoBehaviour
             AI_Buttonvisibility();
             ResetTrnmt_Btn.SetActive(false);
         }
-        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 2)
+        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY)
         {
             Player_Index = StaticVaraiables.PlayerNo;
             AI_Index = PlayerPrefs.GetInt("Tournament_AI");
@@ -276,13 +276,13 @@ public class PlayerHandler : MonoBehaviour
     }
     public void ContinuBtn_Pressed()
     {
-        if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 1)
+        if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.QUICK)
         {
             PlayerPrefs.SetInt("Selected_Player", Player_Index);
             PlayerPrefs.SetInt("Selected_AI", AI_Index);
             SceneManager.LoadScene("Boxing");
         }
-        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 3)
+        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.CHAMPIONSHIP)
         {
             // Career choices are written only once; they change only after ChangeCarrerPlayer
             // deletes them.
@@ -298,7 +298,7 @@ public class PlayerHandler : MonoBehaviour
             Debug.Log("AI_Index  = " + AI_Index);
             SceneManager.LoadScene("Boxing");
         }
-        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 2)
+        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY)
         {
             // The tournament fighter is saved only when the trophy has none yet. This branch loads
             // no scene.
@@ -322,12 +322,12 @@ public class PlayerHandler : MonoBehaviour
     /// </summary>
     public void SetPrefs()
     {
-        if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 1)
+        if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.QUICK)
         {
             PlayerPrefs.SetInt("Selected_Player", Player_Index);
             PlayerPrefs.SetInt("Selected_AI", AI_Index);
         }
-        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 3)
+        else if (PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.CHAMPIONSHIP)
         {
             PlayerPrefs.SetInt("Carrer_Player", Player_Index);
             Debug.Log("PLAYERHANDLER" + PlayerPrefs.GetInt("Carrer_Player"));
@@ -338,7 +338,7 @@ public class PlayerHandler : MonoBehaviour
             Debug.Log("AI_Index  = " + AI_Index);
             
         }
-        else if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == 2)
+        else if(PlayerPrefs.GetInt(StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY)
         {
             StaticVaraiables.PlayerNo = Player_Index;
         }

@@ -124,11 +124,11 @@ public class UI_Manager : MonoBehaviour {
 	}
 
 	void ShowPagesAfterLevelStatus() {
-		if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == 1) {
+		if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == (int)eGameMode.QUICK) {
 			ShowMenuPage ();
-		} else if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == 2) {
+		} else if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY) {
 			ShowFixturePage ();
-		} else if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == 3) {
+		} else if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == (int)eGameMode.CHAMPIONSHIP) {
 			ShowLevelSelectionPage ();
 		}
 	}
@@ -154,13 +154,13 @@ public class UI_Manager : MonoBehaviour {
 				CloseMenuPage ();
 			}
 			if (ButtonName == "quickmode") {
-				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, 1);
+				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.QUICK);
 				Invoke ("ShowPlayerSelectionPage", 0.3f);
 			} else if (ButtonName == "careermode") {
-				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, 3);
+				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.CHAMPIONSHIP);
 				Invoke ("ShowLevelSelectionPage", 0.3f);
 			} else if (ButtonName == "tournementmode") {
-				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, 2);
+				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.TROPHY);
 				Invoke ("ShowTrophyPage", 0.3f);
 			} else if (ButtonName == "settingspage") {
 				Invoke ("ShowSettingsPage", 0.3f);
@@ -178,7 +178,7 @@ public class UI_Manager : MonoBehaviour {
 			if (ButtonName == "back") {
 				Alphaval ();
 				ClosePlayerSelctionPage ();
-				if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == 3) {
+				if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == (int)eGameMode.CHAMPIONSHIP) {
 					Invoke ("ShowLevelSelectionPage", 0.3f);
 					print ("from other");
 				} else {
@@ -221,7 +221,7 @@ public class UI_Manager : MonoBehaviour {
 			} else if (ButtonName == "play") {
 				Alphaval ();
 				PlayerHandler.Instance.ContinuBtn_Pressed ();
-				if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == 2) {
+				if (PlayerPrefs.GetInt (StaticVaraiables.Gamemodestring) == (int)eGameMode.TROPHY) {
 					ClosePlayerSelctionPage ();
 					Invoke ("ShowFixturePage", 0.3f);
 				} else {

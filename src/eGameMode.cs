@@ -1,4 +1,4 @@
-// Saved under StaticVaraiables.Gamemodestring; some scripts compare the plain numbers.
+// Saved under StaticVaraiables.Gamemodestring.
 public enum eGameMode {
 	QUICK = 1,
 	TROPHY = 2,
