@@ -161,7 +161,7 @@ public class AdsManager : MonoBehaviour {
     }
     public void UnlockAll_Levels()
     {
-        PlayerPrefs.SetInt (StaticVaraiables.unlockedLevelStatus, 10);
+        PlayerPrefs.SetInt (StaticVaraiables.UnlockedLevelsNo, 10);
     }
 
     public void UnlockAll_Upgrades()

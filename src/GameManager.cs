@@ -185,7 +185,7 @@ public class GameManager : MonoBehaviour
 				value++;
 				
 				PlayerPrefs.SetInt ("Carrer_AI", value);
-				PlayerPrefs.SetInt (StaticVaraiables.unlockedLevelStatus, PlayerPrefs.GetInt ("Carrer_AI"));
+				PlayerPrefs.SetInt (StaticVaraiables.UnlockedLevelsNo, PlayerPrefs.GetInt ("Carrer_AI"));
 
 
 			}

@@ -105,7 +105,7 @@ public class InGameUI_mananger : MonoBehaviour {
 				BackButtonFRomShop ();
 			}
 			break;
-		case eGAME_STATE.QUIT:
+		case eGAME_STATE.GAME_IS_PAUSED:
 			if(ButtonName == "menu")
 			{	
 				PlayerPrefs.SetInt (StaticVaraiables.Gamemodestring, (int)eGameMode.QUICK);

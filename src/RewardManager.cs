@@ -79,17 +79,17 @@ public class RewardManager : MonoBehaviour
 	public void CashRewardOnSuccessPunch(ePunch_STATE _punchState)
     {
 		switch (_punchState) {
-			case ePunch_STATE.SP_GENERAL:
+			case ePunch_STATE.JAB:
 				mi_playerCash = mi_playerCash + 25;
 				break;
-			case ePunch_STATE.SP_MO:
+			case ePunch_STATE.HOOK:
 				mi_playerCash = mi_playerCash + 50;
 				break;
-			case ePunch_STATE.SP_BO:
+			case ePunch_STATE.UPPERCUT:
 				mi_playerCash = mi_playerCash + 75;
 			GemRewardOnSuccessPunch (1);
 				break;
-			case ePunch_STATE.SP_ALL:
+			case ePunch_STATE.OVERHEAD:
 				mi_playerCash = mi_playerCash + 100;
 			GemRewardOnSuccessPunch(2);
 				break;

@@ -14,9 +14,6 @@ public static class StaticVaraiables {
 	// A fighter number is appended to these two.
 	public const string PlayerUpgrade = "PlayerUpgrade";
 	public const string PlayerGloveDetails = "PlayerGloveDetails";
-	// Career wins write the level under one name and the achievements read it under the other:
-	// both are the same key.
-	public const string unlockedLevelStatus = "UnlockedLevels";
 	public const string UnlockedLevelsNo = "UnlockedLevels";
 	public const string UnlockedTrophysNo = "UnlockedTrophys";
 	public const string sv_iprefCashEarned = "CashEarned";

@@ -498,7 +498,7 @@ public class UI_Manager : MonoBehaviour {
 	}
 
 	void UnlockAllLevels() {
-		PlayerPrefs.SetInt (StaticVaraiables.unlockedLevelStatus, 10);
+		PlayerPrefs.SetInt (StaticVaraiables.UnlockedLevelsNo, 10);
 	}
 
 	void UnlockAllCharacters() {
@@ -506,7 +506,7 @@ public class UI_Manager : MonoBehaviour {
 	}
 
 	void UnlockAll() {
-		PlayerPrefs.SetInt (StaticVaraiables.unlockedLevelStatus, 10);
+		PlayerPrefs.SetInt (StaticVaraiables.UnlockedLevelsNo, 10);
 		PlayerPrefs.SetString (StaticVaraiables.PlayerUnlockedStatus, "11111");
 	}
 
@@ -540,10 +540,10 @@ public class UI_Manager : MonoBehaviour {
 	}
 
 	void SetplayerprefforUnlockedlevel() {
-		if (!PlayerPrefs.HasKey (StaticVaraiables.unlockedLevelStatus)) {
-			PlayerPrefs.SetInt (StaticVaraiables.unlockedLevelStatus, 0);
+		if (!PlayerPrefs.HasKey (StaticVaraiables.UnlockedLevelsNo)) {
+			PlayerPrefs.SetInt (StaticVaraiables.UnlockedLevelsNo, 0);
 		} else {
-			PlayerPrefs.SetInt (StaticVaraiables.unlockedLevelStatus, PlayerPrefs.GetInt (StaticVaraiables.unlockedLevelStatus));
+			PlayerPrefs.SetInt (StaticVaraiables.UnlockedLevelsNo, PlayerPrefs.GetInt (StaticVaraiables.UnlockedLevelsNo));
 		}
 	}
 
@@ -592,7 +592,7 @@ public class UI_Manager : MonoBehaviour {
 	}
 
 	public void Discount_In() {
-		if (PlayerPrefs.GetInt (StaticVaraiables.unlockedLevelStatus) < 10 || PlayerPrefs.GetString (StaticVaraiables.PlayerUnlockedStatus) != "11111") {
+		if (PlayerPrefs.GetInt (StaticVaraiables.UnlockedLevelsNo) < 10 || PlayerPrefs.GetString (StaticVaraiables.PlayerUnlockedStatus) != "11111") {
 			PopUp_Discount.gameObject.SetActive (true);
 		}
 	}

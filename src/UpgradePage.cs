@@ -80,7 +80,7 @@ public class UpgradePage : MonoBehaviour {
 		ButtonName = ButtonName.ToLower ();
 		string a = PlayerPrefs.GetString (StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo);
 
-		if (StaticVaraiables.mMenuState != eMENU_STATE.UPGRADES)
+		if (StaticVaraiables.mMenuState != eMENU_STATE.UPGRADE_MODE)
 			return;
 
 		if (ButtonName == "kit1") 

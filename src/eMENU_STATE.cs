@@ -1,5 +1,4 @@
-// The menu page shown. UI_Manager opens the upgrade page as UPGRADE_MODE and UpgradePage acts
-// under UPGRADES: one state under two names.
+// The menu page shown.
 public enum eMENU_STATE {
 	NONE,
 	TITLE_MODE,
@@ -12,6 +11,5 @@ public enum eMENU_STATE {
 	Shop_Page,
 	CreditPage,
 	StorePage,
-	FIXTURE_MODE,
-	UPGRADES = UPGRADE_MODE
+	FIXTURE_MODE
 }

@@ -343,7 +343,7 @@ public class FightTests
 		using var p = SavedFight(3, 1, () => PlayerPrefs.SetInt("Carrer_AI", opponent));
 		p.Do("call AIBoxer.Check_AI_KO", "wait 3.5");
 		Assert.Equal(next, PlayerPrefs.GetInt("Carrer_AI"));
-		Assert.Equal(next == opponent ? 0 : next, PlayerPrefs.GetInt(StaticVaraiables.unlockedLevelStatus));
+		Assert.Equal(next == opponent ? 0 : next, PlayerPrefs.GetInt(StaticVaraiables.UnlockedLevelsNo));
 	}
 
 	[Fact]

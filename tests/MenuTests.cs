@@ -30,7 +30,7 @@ public class MenuTests
 	{
 		using var p = new Play();
 		Assert.Equal("pages: TitlePage", Pages(p));
-		Assert.Equal((1000, 1, 0, 1), (Int(StaticVaraiables.Totalcash), Int(StaticVaraiables.SoundStatus), Int(StaticVaraiables.unlockedLevelStatus), Int("Carrer_AI")));
+		Assert.Equal((1000, 1, 0, 1), (Int(StaticVaraiables.Totalcash), Int(StaticVaraiables.SoundStatus), Int(StaticVaraiables.UnlockedLevelsNo), Int("Carrer_AI")));
 		p.Do(Go("start"));
 		Assert.Equal("TutorialNew", Application.loadedLevelName);
 		NoErrors(p);
@@ -70,7 +70,7 @@ public class MenuTests
 		p.Do(Go("play"));
 		Assert.Equal(("Boxing", 0, 1), (Application.loadedLevelName, Int("Carrer_Player"), Int("Carrer_AI")));
 		p.Do("call GameManager.AI_FailUI", "call GameManager.NextLevel", "wait 1");
-		Assert.Equal(("pages: LevelSelectionPage", 2, 2), (Pages(p), Int("Carrer_AI"), Int(StaticVaraiables.unlockedLevelStatus)));
+		Assert.Equal(("pages: LevelSelectionPage", 2, 2), (Pages(p), Int("Carrer_AI"), Int(StaticVaraiables.UnlockedLevelsNo)));
 		p.Do(Go("play"));
 		Assert.Contains("AIName: Leo Brandt", p.Screen());
 		Assert.Null(p.Find("PlayerNext"));
@@ -191,7 +191,7 @@ public class MenuTests
 	public void Job10_StoreUnlocks(string button, int levels, string fighters)
 	{
 		using var p = Menu("store", button);
-		Assert.Equal((levels, fighters), (Int(StaticVaraiables.unlockedLevelStatus), PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus)));
+		Assert.Equal((levels, fighters), (Int(StaticVaraiables.UnlockedLevelsNo), PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus)));
 		NoErrors(p);
 	}
 

@@ -134,7 +134,7 @@ public class ServicesTests
 		p.Do("wait 5.5");
 		Assert.Equal(1000 + 10000 + 25000 + 50000 + 75000 + 100000, Coins());
 		Engine.Invoke(p.Find("Services").GetComponent<InAppPurchaseManager>(), "purchaseSucceededEvent", new GooglePurchase { productId = InAppPurchaseManager.allSkus[2] });
-		Assert.Equal((10, "11111"), (PlayerPrefs.GetInt(StaticVaraiables.unlockedLevelStatus), PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus)));
+		Assert.Equal((10, "11111"), (PlayerPrefs.GetInt(StaticVaraiables.UnlockedLevelsNo), PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus)));
 		Assert.Contains("worth $0.99", p.Do("call BtnAct_AdsRelated.Call_Promo"));
 	}
 
