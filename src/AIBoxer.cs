@@ -62,11 +62,11 @@ public class AIBoxer : MonoBehaviour {
 
 	public void Attack()
 	{
-		int rand = Random.Range (0, 5);
-		float rand2 = Random.Range (AI_ReactionMin, AI_ReactionMax);
-		AI_AnimController.SetInteger ("AI_State", rand);
+		int attackState = Random.Range (0, 5);
+		float reactionTime = Random.Range (AI_ReactionMin, AI_ReactionMax);
+		AI_AnimController.SetInteger ("AI_State", attackState);
 		once = false;
-		Invoke ("ReadytoAttack", rand2);
+		Invoke ("ReadytoAttack", reactionTime);
 	}
 
 	void ReadytoAttack()

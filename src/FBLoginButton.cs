@@ -37,13 +37,13 @@ public class FBLoginButton : MonoBehaviour {
 	/// <summary>
 	/// Only "shareOnly" and "FBConnect_Login" do anything; any other argument is ignored.
 	/// </summary>
-	public void extClick(string aa="aa"){
-		if(aa=="shareOnly")
+	public void extClick(string clickType="aa"){
+		if(clickType=="shareOnly")
 		{
 			IsShare=true;
 			Invoke("AfterClick",0.5f);
 		}
-		else if(aa=="FBConnect_Login")
+		else if(clickType=="FBConnect_Login")
 		{
 			IsShare=false;
 			Invoke("AfterClick",0.5f);

@@ -45,7 +45,7 @@ public class GameManager : MonoBehaviour
 
 	public GameStates Game_State;
 
-	GameStates Game_State1;
+	GameStates Game_State_BeforePause;
 
 	private void Awake()
 	{
@@ -274,9 +274,9 @@ public class GameManager : MonoBehaviour
 		if (Game_State != GameStates.Paused && Game_State != GameStates.AI_KO && Game_State != GameStates.Player_KO && Game_State != GameStates.RoundFinished)
 		{
             StaticVaraiables.mGameState = eGAME_STATE.GAME_IS_PAUSED;
-			Game_State1 = Game_State;
+			Game_State_BeforePause = Game_State;
 			Game_State = GameStates.Paused;
-			Debug.Log("ON PAUSE  " + Game_State1);
+			Debug.Log("ON PAUSE  " + Game_State_BeforePause);
 
 			UI_Handler.Instance.Pause_Page.SetActive (true);
 		}
@@ -284,7 +284,7 @@ public class GameManager : MonoBehaviour
 
 
 	public void On_Resume(){
-		Game_State = Game_State1;
+		Game_State = Game_State_BeforePause;
         StaticVaraiables.mGameState = eGAME_STATE.GAME_IS_PLAYING;
 
         // Resuming with no round time left ends the round at once, moving the state to
@@ -294,7 +294,7 @@ public class GameManager : MonoBehaviour
             GameTimer.Instance.Reset_Timer();
         }
 
-        Debug.Log("ON RESUME  " + Game_State1);
+        Debug.Log("ON RESUME  " + Game_State_BeforePause);
 		UI_Handler.Instance.Pause_Page.SetActive (false);
 	}
 

@@ -31,8 +31,8 @@ public class HUDRoundAnimation : MonoBehaviour {
 
 	/// <summary>
 	/// All four banners are left active at zero scale, so they stay hidden until a tween grows
-	/// them. Only the round banner grows here; its completion calls Seactivate, which grows the
-	/// fight banner, and that banner's completion calls DeActivateText.
+	/// them. Only the round banner grows here; its completion calls DeActivateRound, which grows
+	/// the fight banner, and that banner's completion calls DeActivateText.
 	/// </summary>
 	public void ScalingFunction()
 	{
@@ -48,7 +48,7 @@ public class HUDRoundAnimation : MonoBehaviour {
         mtRoundText.GetComponent<Text>().text = "ROUND " + mtRoundNo;
 
 		iTween.ScaleTo (mtRoundText, iTween.Hash ("x", 2, "y", 2, "time", 1f, "easetype", "delay", 0.2f,
-			iTween.EaseType.linear, "islocal", true, "oncomplete", "Seactivate", "oncompletetarget", this.gameObject));
+			iTween.EaseType.linear, "islocal", true, "oncomplete", "DeActivateRound", "oncompletetarget", this.gameObject));
 
 	}
 
@@ -95,7 +95,7 @@ public class HUDRoundAnimation : MonoBehaviour {
 	/// Tween completion callbacks are looked up by the name written in the hash string, so renaming
 	/// this method or the other callbacks here breaks the chain that reaches them.
 	/// </summary>
-	void Seactivate()
+	void DeActivateRound()
     { 
 		iTween.ScaleTo (mtfiGHTText, iTween.Hash ("x", 2, "y", 2, "time", 1f, "easetype", "delay", Delay,
 			iTween.EaseType.linear, "islocal", true, "oncomplete", "DeActivateText", "oncompletetarget", this.gameObject));

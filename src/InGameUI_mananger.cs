@@ -252,9 +252,9 @@ public class InGameUI_mananger : MonoBehaviour {
     public void Alphaval_HUD()
     {
         mycolor = HUD_BG.GetComponent<Image>().color;
-        iTween.ValueTo(HUD_BG, iTween.Hash("from", 0f, "to", 150, "time", 0.1f, "onupdatetarget", this.gameObject, "onupdate", "OnPanel2Fade",
+        iTween.ValueTo(HUD_BG, iTween.Hash("from", 0f, "to", 150, "time", 0.1f, "onupdatetarget", this.gameObject, "onupdate", "OnHUDFade",
             "easetype", iTween.EaseType.linear));
-        iTween.ValueTo(HUD_BG, iTween.Hash("from", 150f, "to", 0f, "time", 0.3f, "delay", 2f, "onupdatetarget", this.gameObject, "onupdate", "OnPanel2Fade",
+        iTween.ValueTo(HUD_BG, iTween.Hash("from", 150f, "to", 0f, "time", 0.3f, "delay", 2f, "onupdatetarget", this.gameObject, "onupdate", "OnHUDFade",
             "easetype", iTween.EaseType.linear));
     }
 
@@ -269,7 +269,7 @@ public class InGameUI_mananger : MonoBehaviour {
 		goFadePanel.GetComponent<Image>().color = mycolor; 
 	}
 
-    void OnPanel2Fade(float val)
+    void OnHUDFade(float val)
     {
         float a = val;
         mycolor.a = a / 255;

@@ -79,10 +79,10 @@ public class PlayerSelectionScript : MonoBehaviour {
     private int myplayerNo, myAINO;
 
     /// <summary>
-    /// Price of the current fighter, cached by SetBikePrice; CharacterPurchase relies on
+    /// Price of the current fighter, cached by SetCharacterPrice; CharacterPurchase relies on
     /// PlayerLockStatus having run since PlayerNo last changed.
     /// </summary>
-    private int mymoney;
+    private int myPrice;
 
     public Text AmountTxt;
     void Awake()
@@ -134,7 +134,7 @@ public class PlayerSelectionScript : MonoBehaviour {
 
     public void PlayerLockStatus()
     {
-        SetBikePrice();
+        SetCharacterPrice();
         string _stringreader = PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus);
         print(_stringreader);
         // Example: with "10100" and PlayerNo 2, Substring(2, 1) is "1", so Play is shown and every
@@ -167,18 +167,18 @@ public class PlayerSelectionScript : MonoBehaviour {
         }
     }
 
-    int SetBikePrice()
+    int SetCharacterPrice()
     {
-        mymoney = CharacterPrice[StaticVaraiables.PlayerNo];
-        AmountTxt.text = string.Empty + mymoney;
-        return mymoney;
+        myPrice = CharacterPrice[StaticVaraiables.PlayerNo];
+        AmountTxt.text = string.Empty + myPrice;
+        return myPrice;
     }
 
     public void CharacterPurchase()
     {
         // Not enough coins: the selection page closes and the shop opens 0.3 seconds later through
         // Invoke, and nothing is deducted.
-        if (mymoney > PlayerPrefs.GetInt(StaticVaraiables.Totalcash))
+        if (myPrice > PlayerPrefs.GetInt(StaticVaraiables.Totalcash))
         {
             UI_Manager.Instance.ClosePlayerSelctionPage();
             Invoke("DelayForShopPage",0.3f);
@@ -188,7 +188,7 @@ public class PlayerSelectionScript : MonoBehaviour {
             // Enough coins: the price comes off the stored total, then the character at PlayerNo
             // is set to '1' and the rebuilt string saved, so "10000" becomes "10100" for PlayerNo
             // 2.
-            PlayerPrefs.SetInt(StaticVaraiables.Totalcash, PlayerPrefs.GetInt(StaticVaraiables.Totalcash) - mymoney);
+            PlayerPrefs.SetInt(StaticVaraiables.Totalcash, PlayerPrefs.GetInt(StaticVaraiables.Totalcash) - myPrice);
             string _stringreader = PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus);
             char[] _array = _stringreader.ToCharArray();
             _array[StaticVaraiables.PlayerNo] = '1';

@@ -25,7 +25,7 @@ public class TutorialHandler : MonoBehaviour {
     {
         TutorialTxt.text = "WELCOME TO BOXING 3D - REAL PUNCH GAMES TUTORIAL";   
         // The welcome text stays for 2 s before the first instruction replaces it.
-        Invoke("Display1",2);
+        Invoke("ShowFirstStep",2);
 
         if (AdsManager.myScript != null)
         {
@@ -33,7 +33,7 @@ public class TutorialHandler : MonoBehaviour {
         }
     }
 
-    void Display1()
+    void ShowFirstStep()
     {
         TutorialSteps();
     }

@@ -62,7 +62,7 @@ public class UpgradePage : MonoBehaviour {
 		ButtonEffect(0);
 		ActivatingBuyButton(0);
 		SettingGlovePrices();
-		SettingPriceForBike();
+		SettingPriceForGlove();
 	}
 	void UpdateGloveDetails()
 	{
@@ -78,7 +78,7 @@ public class UpgradePage : MonoBehaviour {
 	public void OnButtonClick(string ButtonName)
 	{
 		ButtonName = ButtonName.ToLower ();
-		string a = PlayerPrefs.GetString (StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo);
+		string ownedGloves = PlayerPrefs.GetString (StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo);
 
 		if (StaticVaraiables.mMenuState != eMENU_STATE.UPGRADE_MODE)
 			return;
@@ -92,7 +92,7 @@ public class UpgradePage : MonoBehaviour {
 
 			// Only an owned glove is equipped; the equipped glove is saved as 1 to 3, one higher
 			// than GloveNo.
-			if(a.Substring(GloveNo, 1)== "1")
+			if(ownedGloves.Substring(GloveNo, 1)== "1")
 			{
             CharacterUpgrade.Instance.Upgrade1();
 			PlayerPrefs.SetInt(StaticVaraiables.PlayerGloveDetails + StaticVaraiables.PlayerNo, 1);
@@ -104,7 +104,7 @@ public class UpgradePage : MonoBehaviour {
 			GloveNo = 1;
 
 
-			if(a.Substring(GloveNo, 1)== "1")
+			if(ownedGloves.Substring(GloveNo, 1)== "1")
 			{
             CharacterUpgrade.Instance.Upgrade2();
 			PlayerPrefs.SetInt(StaticVaraiables.PlayerGloveDetails + StaticVaraiables.PlayerNo, 2);
@@ -117,7 +117,7 @@ public class UpgradePage : MonoBehaviour {
 			GloveNo = 2;
 
 
-			if(a.Substring(GloveNo, 1)== "1")
+			if(ownedGloves.Substring(GloveNo, 1)== "1")
 			{
 			CharacterUpgrade.Instance.Upgrade3();
 			PlayerPrefs.SetInt(StaticVaraiables.PlayerGloveDetails + StaticVaraiables.PlayerNo, 3);
@@ -133,7 +133,7 @@ public class UpgradePage : MonoBehaviour {
 		}
 		// The price must be refreshed before any later buy, because PurchaseKitFunction spends
 		// whatever PurchaseAmount was set on the last click.
-		SettingPriceForBike();
+		SettingPriceForGlove();
 		UpdateGloveDetails();
 		ButtonEffect (GloveNo);
 		ActivatingBuyButton(GloveNo);
@@ -170,7 +170,7 @@ public class UpgradePage : MonoBehaviour {
 	/// </summary>
 	void ActivatingBuyButton(int val)
 	{
-		string a = PlayerPrefs.GetString (StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo);
+		string ownedGloves = PlayerPrefs.GetString (StaticVaraiables.PlayerUpgrade + StaticVaraiables.PlayerNo);
 
 
 		for (int i = 0; i < BuyButton.Length; i++) 
@@ -188,7 +188,7 @@ public class UpgradePage : MonoBehaviour {
 			OwnTxt[i].SetActive(false);
 
 		}
-		if (a.Substring (val, 1) == "1") 
+		if (ownedGloves.Substring (val, 1) == "1") 
 		{
 			BuyButton [val].SetActive (false);
 			OwnImages[val].SetActive(false);
@@ -207,7 +207,7 @@ public class UpgradePage : MonoBehaviour {
 	/// <summary>
 	/// Picks the price of the selected glove; any GloveNo outside 0 to 2 keeps the previous amount.
 	/// </summary>
-	void SettingPriceForBike()
+	void SettingPriceForGlove()
 	{
 		if(GloveNo == 0)
 		{
