@@ -50,10 +50,9 @@ public class AchievementUnlocker : MonoBehaviour {
 			Prime31.PlayGameServices.unlockAchievement( GSConfig.ACH_9, true );
 		}
 
-		char[] tempArray; 
 		// Each character is a '0' or '1' flag for one player. Index 0 is never checked here, and
 		// the string must be at least five characters long or indexing throws.
-		tempArray = PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus).ToCharArray();
+		char[] tempArray = PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus).ToCharArray();
 		if(tempArray[1] == '1')
 		{
 			Prime31.PlayGameServices.unlockAchievement( GSConfig.ACH_2, true );

@@ -24,8 +24,6 @@ public class BoxerControls : MonoBehaviour {
 	void OnEnable(){
 		Instance = this;
 		BoxerAnimController = gameObject.GetComponent<Animator>();
-		// This read is discarded; the switch below reads the same key again.
-		PlayerPrefs.GetInt (StaticVaraiables.PlayerGloveDetails + StaticVaraiables.PlayerNo);
 		// Glove level adds to punch power each time the object is enabled, so enabling it twice
 		// stacks the bonus. Level 1 gives +3, so a base of 10 becomes 13; other levels add
 		// nothing.

@@ -41,8 +41,6 @@ public class GameManager : MonoBehaviour
 		JudgeCard,
 	}
 
-	;
-
 	public GameStates Game_State;
 
 	GameStates Game_State_BeforePause;

@@ -264,15 +264,13 @@ public class InGameUI_mananger : MonoBehaviour {
 	/// </summary>
 	void OnPanelFade(float val)
 	{
-		float a = val;
-		mycolor.a = a / 255;
+		mycolor.a = val / 255;
 		goFadePanel.GetComponent<Image>().color = mycolor; 
 	}
 
     void OnHUDFade(float val)
     {
-        float a = val;
-        mycolor.a = a / 255;
+        mycolor.a = val / 255;
         HUD_BG.GetComponent<Image>().color = mycolor;
     }
 

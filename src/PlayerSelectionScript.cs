@@ -112,24 +112,24 @@ public class PlayerSelectionScript : MonoBehaviour {
     {
         myplayerNo = PlayerHandler.Instance.Player_Index;
 
-        mtPlayerName.text = playerDetails[myplayerNo].PlayerName.ToString();
+        mtPlayerName.text = playerDetails[myplayerNo].PlayerName;
         mtplayerRank.text = "RANK NO :" + playerDetails[myplayerNo].PlayerRankN0.ToString();
-        mtStamina.text = playerDetails[myplayerNo].Stamina.ToString() + "%".ToString();
-        mtStrength.text = playerDetails[myplayerNo].Strength.ToString() + "%".ToString();
-        mtSpeed.text = playerDetails[myplayerNo].Speed.ToString() + "%".ToString();
-        mtReflex.text = playerDetails[myplayerNo].Reflex.ToString() + "%".ToString();
+        mtStamina.text = playerDetails[myplayerNo].Stamina.ToString() + "%";
+        mtStrength.text = playerDetails[myplayerNo].Strength.ToString() + "%";
+        mtSpeed.text = playerDetails[myplayerNo].Speed.ToString() + "%";
+        mtReflex.text = playerDetails[myplayerNo].Reflex.ToString() + "%";
     }
 
     public void SetAIDetails()
     {
         print("calling Ai details ");
         myAINO = PlayerHandler.Instance.AI_Index;
-        mtAIName.text = AiDetails[myAINO].AIName.ToString();
+        mtAIName.text = AiDetails[myAINO].AIName;
         mtAIRank.text = "RANK NO :" + AiDetails[myAINO].AIRankNO.ToString();
-        mtAIStamina.text = AiDetails[myAINO].AIStamina.ToString() + "%".ToString();
-        mtAIStrength.text = AiDetails[myAINO].AIStrength.ToString() + "%".ToString();
-        mtAISpeed.text = AiDetails[myAINO].AISpeed.ToString() + "%".ToString();
-        mtAIReflex.text = AiDetails[myAINO].AIReflex.ToString() + "%".ToString();
+        mtAIStamina.text = AiDetails[myAINO].AIStamina.ToString() + "%";
+        mtAIStrength.text = AiDetails[myAINO].AIStrength.ToString() + "%";
+        mtAISpeed.text = AiDetails[myAINO].AISpeed.ToString() + "%";
+        mtAIReflex.text = AiDetails[myAINO].AIReflex.ToString() + "%";
     }
 
     public void PlayerLockStatus()

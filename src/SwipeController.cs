@@ -219,7 +219,7 @@ public class SwipeController : MonoBehaviour
 				secondPressPos = new Vector2(t.position.x, t.position.y);   
 
 				// The Vector3 is converted implicitly to the Vector2 field, so z is dropped.
-				currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+				currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 				if( currentSwipe.magnitude > SwipeLength )
 				{
 				

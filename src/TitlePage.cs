@@ -18,7 +18,7 @@ public class TitlePage : MonoBehaviour {
     public Text MyText;
     void Start()
     {
-        Mycolor = MyText.GetComponent<Text>().color;
+        Mycolor = MyText.color;
     }
 
     void OnEnable()

@@ -224,7 +224,7 @@ public class TutorialControls : MonoBehaviour {
 
             BoxerAnimController.SetInteger("PlayerState", 500);
             // Walks at 0.75 units per second, independent of frame rate.
-            transform.transform.position = Vector3.MoveTowards(transform.position, Player_RingEnd.transform.position, 0.75f * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(transform.position, Player_RingEnd.transform.position, 0.75f * Time.deltaTime);
         }
         else
         {
@@ -273,7 +273,7 @@ public class TutorialControls : MonoBehaviour {
         {
             Debug.Log("KOCOUNT Done" + BoxerAnimController.GetInteger("PlayerState"));
 
-            if (BoxerAnimController.GetInteger("PlayerState") == 1111 == true)
+            if (BoxerAnimController.GetInteger("PlayerState") == 1111)
             {
 
                 Debug.Log("PLAYERRRR LOSTTTTTTTTTT");

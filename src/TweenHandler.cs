@@ -171,7 +171,6 @@ public class TweenHandler : MonoBehaviour {
 		else if (m_EffectType == e_EffectType.AlphaFade) 
 		{
 			if (mb_IsText) {
-				mc_Originalcolor = mc_Originalcolor;
 				// Fade time is mf_Time less 0.1, so with mf_Time 0.5 the alpha climbs for 0.4
 				// seconds; TextFade applies each step and OnTextFadeComplete pins the final alpha.
 				iTween.ValueTo (gameObject, iTween.Hash ("from", gameObject.GetComponent<Text> ().color.a, "to", mf_AlphaVal, "Time", mf_Time-0.1f, "delay", mf_Delay, "easetype", effectType, "onupdate", "TextFade", "oncomplete", "OnTextFadeComplete", "oncompletetarget", gameObject));

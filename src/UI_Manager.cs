@@ -534,8 +534,7 @@ public class UI_Manager : MonoBehaviour {
 			"onupdatetarget",gameObject,"onupdate","OnPanelFade","easetype", iTween.EaseType.linear));
 	}
 	void OnPanelFade(float val) {
-		float newAlphaVal = val;
-		mycolor.a = newAlphaVal / 255f;
+		mycolor.a = val / 255f;
 		goFadePanel.GetComponent<Image> ().color = mycolor;
 	}
 

@@ -66,7 +66,7 @@ public class UpgradePage : MonoBehaviour {
 	}
 	void UpdateGloveDetails()
 	{
-		mtName.text = m_playerUpgardes [StaticVaraiables.PlayerNo].GloveDetails[GloveNo].GloveName.ToString ();
+		mtName.text = m_playerUpgardes [StaticVaraiables.PlayerNo].GloveDetails[GloveNo].GloveName;
 		mtSpeed.text = m_playerUpgardes [StaticVaraiables.PlayerNo].GloveDetails[GloveNo].Speed.ToString ();
 		mtWeight.text = m_playerUpgardes [StaticVaraiables.PlayerNo].GloveDetails[GloveNo].Weight.ToString ();
 		mtPower.text = m_playerUpgardes [StaticVaraiables.PlayerNo].GloveDetails[GloveNo].Power.ToString ();
@@ -147,16 +147,12 @@ public class UpgradePage : MonoBehaviour {
 	{
 		for (int i = 0; i < KitButtons.Length; i++)
 		{
-			RectTransform rect = KitButtons[i].GetComponent<RectTransform>();
-			rect.localScale = new Vector3 (0.9f, 0.9f, 0.9f);
-			Image myImaeg = KitButtons[i].GetComponent<Image>();
-			myImaeg.color = new Color(1f,1f,1f,1f);
+			KitButtons[i].GetComponent<RectTransform>().localScale = new Vector3 (0.9f, 0.9f, 0.9f);
+			KitButtons[i].GetComponent<Image>().color = new Color(1f,1f,1f,1f);
 		}
 
-		RectTransform rect1 = KitButtons[No].GetComponent<RectTransform>();
-		rect1.localScale = new Vector3 (1f, 1f, 1f);
-		Image myImaeg1 = KitButtons[No].GetComponent<Image>();
-		myImaeg1.color = new Color(1f,1f,0f,1f);
+		KitButtons[No].GetComponent<RectTransform>().localScale = new Vector3 (1f, 1f, 1f);
+		KitButtons[No].GetComponent<Image>().color = new Color(1f,1f,0f,1f);
 	}
 	void SettingGlovePrices()
 	{

@@ -16,7 +16,7 @@ public class type4Script : MonoBehaviour {
 	/// Cycles through sprites 0 to 4 every 0.5 s, so the list needs at least five entries.
 	/// </summary>
 	public void changeTexture(){
-		transform.gameObject.GetComponent<SpriteRenderer> ().sprite = type4SpirteList [textureCount];
+		GetComponent<SpriteRenderer> ().sprite = type4SpirteList [textureCount];
 		if (textureCount < 4) {
 			textureCount++;
 		} 
