@@ -1,4 +1,4 @@
-// The fight scene (jobs 13-20) through the host's Boxing scene, and the rules the fight rests on.
+// The fight scene through the host's Boxing scene, and the rules the fight rests on.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -36,7 +36,7 @@ public class FightTests
 	static bool AIReady(Play p) { return State(p, "AI0") != "WalkIn"; }
 
 	[Fact]
-	public void Job13_TheChosenPairStepsIntoTheRingAndTheClockRuns()
+	public void TheChosenPairStepsIntoTheRingAndTheClockRuns()
 	{
 		using var p = QuickFight(1, "call UI_Manager.OnButtonClick playernext", "call UI_Manager.OnButtonClick ainext", "call UI_Manager.OnButtonClick ainext");
 		Assert.NotNull(p.Find("Player1"));
@@ -70,7 +70,7 @@ public class FightTests
 	[InlineData("swipe left right", "Hook_Right")]
 	[InlineData("swipe right left", "Hook_Left")]
 	[InlineData("key r", "Jab")]
-	public void Job14_GesturesThrowTheirPunch(string gesture, string punch)
+	public void GesturesThrowTheirPunch(string gesture, string punch)
 	{
 		using var p = SavedFight(1);
 		p.Do(gesture);
@@ -78,7 +78,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void Job14_StaminaDrainsAndTooLittleThrowsNothing()
+	public void StaminaDrainsAndTooLittleThrowsNothing()
 	{
 		using var p = SavedFight(1);
 		for (int i = 0; i < 12 && BoxerControls.Instance.Player_Stamina > 0.15f; i++) p.Do("tap right", "wait 0.6");
@@ -109,7 +109,7 @@ public class FightTests
 	static bool AIPunching(Play p) { return AIBoxer.Instance.AI_AnimController.GetCurrentAnimatorStateInfo(0).IsTag("Attacking"); }
 
 	[Fact]
-	public void Job15_PunchesLandBothWaysOnTheBarsCountsAndCash()
+	public void PunchesLandBothWaysOnTheBarsCountsAndCash()
 	{
 		using var p = SavedFight(1);
 		Assert.True(p.Until(() => BoxerControls.Instance.Player_Health < 100, 15));
@@ -129,7 +129,7 @@ public class FightTests
 	[Theory]
 	[InlineData("call UI_Handler.Block_Button_Pressed")]
 	[InlineData("call UI_Handler.Dodge_Button_pressed")]
-	public void Job15_BlockAbsorbsAndDodgeEvades(string defence)
+	public void BlockAbsorbsAndDodgeEvades(string defence)
 	{
 		using var p = SavedFight(1);
 		Assert.True(p.Until(() => AIPunching(p), 15));
@@ -201,7 +201,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void Job16_TappingTheSliderFullBeforeFiveGetsThePlayerUp()
+	public void TappingTheSliderFullBeforeFiveGetsThePlayerUp()
 	{
 		using var p = SavedFight(1);
 		KnockedDown(p);
@@ -217,7 +217,7 @@ public class FightTests
 	[Theory]
 	[InlineData("ShowReviveAdd", 2, "Is_Playing")]
 	[InlineData("CloseReviveAdd", 12, "LevelFailed")]
-	public void Job16_AtFiveTheReviveOfferDecides(string answer, int seconds, string outcome)
+	public void AtFiveTheReviveOfferDecides(string answer, int seconds, string outcome)
 	{
 		using var p = SavedFight(1);
 		KnockedDown(p);
@@ -231,7 +231,7 @@ public class FightTests
 	[Theory]
 	[InlineData(1, "AI_KO", "LevelComplete")]
 	[InlineData(2, "Is_Playing", "HUD")]
-	public void Job16_TheAIStaysDownForTenOrGetsUpByItself(int seed, string state, string page)
+	public void TheAIStaysDownForTenOrGetsUpByItself(int seed, string state, string page)
 	{
 		using var p = SavedFight(1);
 		KnockOutAI(p, seed);
@@ -249,7 +249,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void Job17_RoundsRunOutToTheJudgesAndATieGoesToTheAI()
+	public void RoundsRunOutToTheJudgesAndATieGoesToTheAI()
 	{
 		using var p = SavedFight(1);
 		Guard(p, 84);
@@ -279,7 +279,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void Job18_PauseFreezesTheFightAndItsButtonsWork()
+	public void PauseFreezesTheFightAndItsButtonsWork()
 	{
 		using var p = SavedFight(1);
 		p.Do("call GameManager.On_Pause", "wait 2");
@@ -307,7 +307,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void Job19_TheWinPageCountsAndBanksTheRewardOnceAndDoublesItOnce()
+	public void TheWinPageCountsAndBanksTheRewardOnceAndDoublesItOnce()
 	{
 		using var p = SavedFight(1, 1, () => PlayerPrefs.SetInt(StaticVaraiables.Totalcash, 1000));
 		Calm(p);
@@ -347,7 +347,7 @@ public class FightTests
 	}
 
 	[Fact]
-	public void Job20_CamerasCrowdAndArenaLiveWithTheFight()
+	public void CamerasCrowdAndArenaLiveWithTheFight()
 	{
 		using var p = SavedFight(1);
 		var shake = GameManager.Instance.MainCam.GetComponent<CameraShake>();

@@ -1,4 +1,4 @@
-// The menu scene (jobs 1-12) through the host's Menu_New scene, and the rules the menu rests on.
+// The menu scene through the host's Menu_New scene, and the rules the menu rests on.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,7 +26,7 @@ public class MenuTests
 	static void NoErrors(Play p) { Assert.DoesNotContain(p.Host.Output, l => l.StartsWith("Error:")); }
 
 	[Fact]
-	public void Job1_FirstLaunchSavesDefaultsShowsTheTitleAndStartsTheTutorialOnce()
+	public void FirstLaunchSavesDefaultsShowsTheTitleAndStartsTheTutorialOnce()
 	{
 		using var p = new Play();
 		Assert.Equal("pages: TitlePage", Pages(p));
@@ -41,7 +41,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job2_QuickMatchShowsEachFighterAndPlaysTheChosenPairAndRounds()
+	public void QuickMatchShowsEachFighterAndPlaysTheChosenPairAndRounds()
 	{
 		using var p = Menu("quickmode");
 		p.Do(Click("playernext"), Click("ainext"), Click("ainext"), Click("add"));
@@ -59,7 +59,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job3_CareerWalksPlaysTheFixedPairAndAWinMovesTheCareerOn()
+	public void CareerWalksPlaysTheFixedPairAndAWinMovesTheCareerOn()
 	{
 		using var p = Menu("careermode");
 		Assert.Contains("animators: CareerFighter Walk", p.Screen());
@@ -78,7 +78,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job4_TournamentBracketAdvancesOnEachWinAndTheFinalOpensTheNextTrophy()
+	public void TournamentBracketAdvancesOnEachWinAndTheFinalOpensTheNextTrophy()
 	{
 		using var p = Menu("tournementmode", "trophy1", "play", "play");
 		Assert.Equal(("pages: FixturePage", 0, "EmptySlot"), (Pages(p), Int("Tournament_Player0"), Sprite(p, "SF1_AI")));
@@ -103,7 +103,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job5_BuyingAFighterSetsItsFlagAndTooFewCoinsOpenTheShop()
+	public void BuyingAFighterSetsItsFlagAndTooFewCoinsOpenTheShop()
 	{
 		using var p = Menu("quickmode");
 		p.Do(Click("playernext"), Click("playernext"), Click("buy"), "wait 1");
@@ -117,7 +117,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job6_RewardedVideosCountDownAndUnlockTheFighter()
+	public void RewardedVideosCountDownAndUnlockTheFighter()
 	{
 		using var p = Menu("quickmode");
 		const string watch = "call BtnAct_AdsRelated.Call_RewardVideo 1";
@@ -130,7 +130,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job7_GlovesAreBoughtOneFlagAtATimeAndOnlyOwnedOnesAreWorn()
+	public void GlovesAreBoughtOneFlagAtATimeAndOnlyOwnedOnesAreWorn()
 	{
 		using var p = Menu("quickmode");
 		PlayerPrefs.SetString(StaticVaraiables.PlayerUpgrade + 0, "010");
@@ -149,7 +149,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job8_SoundTogglesAndCreditsReturnToSettings()
+	public void SoundTogglesAndCreditsReturnToSettings()
 	{
 		using var p = Menu("settingspage");
 		Assert.Contains("SoundText: SOUND ON", p.Screen());
@@ -173,7 +173,7 @@ public class MenuTests
 	[InlineData("quickmode", "PlayerSelectionPage")]
 	[InlineData("quickmode upgrade", "UpgradePage")]
 	[InlineData("store", "StorePage")]
-	public void Job9_ShopPacksAddCoinsAndBackReturnsToThePageItCameFrom(string path, string page)
+	public void ShopPacksAddCoinsAndBackReturnsToThePageItCameFrom(string path, string page)
 	{
 		using var p = Menu(path.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).Append("shopepage").ToArray());
 		Assert.Equal("pages: ShopPage", Pages(p));
@@ -188,7 +188,7 @@ public class MenuTests
 	[InlineData("levels", 10, "")]
 	[InlineData("character", 0, "11111")]
 	[InlineData("all", 10, "11111")]
-	public void Job10_StoreUnlocks(string button, int levels, string fighters)
+	public void StoreUnlocks(string button, int levels, string fighters)
 	{
 		using var p = Menu("store", button);
 		Assert.Equal((levels, fighters), (Int(StaticVaraiables.UnlockedLevelsNo), PlayerPrefs.GetString(StaticVaraiables.PlayerUnlockedStatus)));
@@ -196,7 +196,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job11_AWatchedVideoAddsToTheSavedTotal()
+	public void AWatchedVideoAddsToTheSavedTotal()
 	{
 		using var p = Menu();
 		p.Do("call AdsManager.InAppPacks_Succes 10000", Click("watch"));
@@ -206,7 +206,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job12_DiscountPopupInAndOutAndNoFreeCashOnceEveryOfferIsTaken()
+	public void DiscountPopupInAndOutAndNoFreeCashOnceEveryOfferIsTaken()
 	{
 		using var p = Menu();
 		AppInstallCheck.InstalledApps.AddRange(GameConfigs2015.mee.DownloadGamesBundleIds);

@@ -1,4 +1,4 @@
-// The older scenes and small parts (jobs 27-29) through the host's Menu, ModeSelection,
+// The older scenes and small parts through the host's Menu, ModeSelection,
 // PlayerSelection and Loading scenes.
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,7 +25,7 @@ public class OlderScenesTests
 	}
 
 	[Fact]
-	public void Job27_PagesTweenInAndOutPauseStopsTimeAndButtonsLoadScenes()
+	public void PagesTweenInAndOutPauseStopsTimeAndButtonsLoadScenes()
 	{
 		using var p = OlderMenu();
 		Assert.Equal(0f, T(p, "MenuButtons").localPosition.x, 3);
@@ -70,7 +70,7 @@ public class OlderScenesTests
 	}
 
 	[Fact]
-	public void Job27_BackOpensEachScenesOwnPage()
+	public void BackOpensEachScenesOwnPage()
 	{
 		using var p = ModeSelection();
 		foreach (var (page, next) in new[] { ("ModeSelectionPage", "call TournamentSelection.Trophy1Selected"), ("PlayerSelectionPage", "wait 0") })
@@ -85,7 +85,7 @@ public class OlderScenesTests
 	}
 
 	[Fact]
-	public void Job28_TrophiesOpenPlayerSelectionBackButtonsReturnAndTheFightRestartOpensMenu()
+	public void TrophiesOpenPlayerSelectionBackButtonsReturnAndTheFightRestartOpensMenu()
 	{
 		using var p = ModeSelection();
 		for (int trophy = 1; trophy <= 4; trophy++)
@@ -108,7 +108,7 @@ public class OlderScenesTests
 	}
 
 	[Fact]
-	public void Job29_TheOlderMenusSmallPartsRun()
+	public void TheOlderMenusSmallPartsRun()
 	{
 		using var p = OlderMenu();
 		Assert.True(Sees(p, () => T(p, "MGIcon").localScale.x < 0.75f, 1.5f));
@@ -145,7 +145,7 @@ public class OlderScenesTests
 	}
 
 	[Fact]
-	public void Job29_TheMenuTitleButtonsAndFighterPanelsAnimate()
+	public void TheMenuTitleButtonsAndFighterPanelsAnimate()
 	{
 		using var p = new Play();
 		Assert.Equal(700f, T(p, "TitleLogo").localPosition.x, 3);

@@ -1,4 +1,4 @@
-// The services on their stand-ins (jobs 22-26) through the persistent services object and the
+// The services on their stand-ins through the persistent services object and the
 // host's scenes, and the rules under them.
 using System.Linq;
 using UnityEngine;
@@ -26,7 +26,7 @@ public class ServicesTests
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void Job22_MenuFightWinAndLossAdsShowOnAndroidOnly(bool android)
+	public void MenuFightWinAndLossAdsShowOnAndroidOnly(bool android)
 	{
 		using var p = new Play(android);
 		Fight(p, 5);
@@ -40,7 +40,7 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void Job22_RateAndSharePromptsAtTheirLevelsPayOnceAndNeverAgain()
+	public void RateAndSharePromptsAtTheirLevelsPayOnceAndNeverAgain()
 	{
 		using var p = new Play();
 		Fight(p, 1);
@@ -63,7 +63,7 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void Job23_AnInstalledOfferPaysOnceAndAMissingOneAsksAgain()
+	public void AnInstalledOfferPaysOnceAndAMissingOneAsksAgain()
 	{
 		using var p = new Play(android: true);
 		p.Do("call AdsManager.Call_DownloadGame", "call MNUseExample.Answer yes");
@@ -121,7 +121,7 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void Job24_UnpaidBillingShowsThePricesAndPaidRunsTheGamesHandlers()
+	public void UnpaidBillingShowsThePricesAndPaidRunsTheGamesHandlers()
 	{
 		using var p = new Play(android: true);
 		Assert.All(UI_Manager.Instance.InAppTexts, t => Assert.Equal("Buy", t.text));
@@ -139,7 +139,7 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void Job25_FirstLaunchSignsInTheButtonTogglesAndAWinUnlocksAndScores()
+	public void FirstLaunchSignsInTheButtonTogglesAndAWinUnlocksAndScores()
 	{
 		using var p = new Play();
 		PlayerPrefs.SetInt("TutorialDone", 1);
@@ -172,7 +172,7 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void Job26_TheFacebookButtonConnectsAndSharesAndPromoAndFeedbackOpen()
+	public void TheFacebookButtonConnectsAndSharesAndPromoAndFeedbackOpen()
 	{
 		using var p = new Play();
 		var label = FBLoginButton.Obj.LoginText;

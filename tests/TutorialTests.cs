@@ -1,4 +1,4 @@
-// The tutorial (job 21) through the host's TutorialNew scene, reached by the title's start on a first run.
+// The tutorial through the host's TutorialNew scene, reached by the title's start on a first run.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -16,7 +16,7 @@ public class TutorialTests
 	static string Text(Play p) { return p.Find("TutorialText").GetComponent<Text>().text; }
 
 	[Fact]
-	public void Job21_EachRightMoveAdvancesAndTheEndSavesTheTutorial()
+	public void EachRightMoveAdvancesAndTheEndSavesTheTutorial()
 	{
 		using var p = Tutorial();
 		Assert.StartsWith("WELCOME", Text(p));
@@ -53,7 +53,7 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void Job21_AWrongGestureOrButtonLeavesTheStep()
+	public void AWrongGestureOrButtonLeavesTheStep()
 	{
 		using var p = Tutorial();
 		p.Do("wait 2", "tap right", "wait 0.6");
