@@ -14,8 +14,8 @@ public class AdsManager : MonoBehaviour {
 	public bool Is_OpendForReward;
 	[HideInInspector]
 	public int DounloadedGamesCount;
-	public static string _tempNeedAt = "0";
-	public static bool _tempbool;
+	public static string _discountLaunchesKey = "0";
+	public static bool _discountChecked;
 	// Use this for initialization
 	void Awake()
 	{
@@ -487,29 +487,29 @@ public class AdsManager : MonoBehaviour {
 
 
     /// <summary>
-    /// The _tempbool guard limits this to once per session. The launch counter resets after the
-    /// popup shows, so with DPopupNeedAt = 3 the popup appears on every third session.
+    /// The _discountChecked guard limits this to once per session. The launch counter resets after
+    /// the popup shows, so with DPopupNeedAt = 3 the popup appears on every third session.
     /// </summary>
     public void Check_DiscountPopUp()
     {
-        if (!_tempbool)
+        if (!_discountChecked)
         {
-            if (!PlayerPrefs.HasKey(_tempNeedAt))
+            if (!PlayerPrefs.HasKey(_discountLaunchesKey))
             {
-                PlayerPrefs.SetInt(_tempNeedAt, 0);
+                PlayerPrefs.SetInt(_discountLaunchesKey, 0);
             }
-            PlayerPrefs.SetInt(_tempNeedAt, PlayerPrefs.GetInt(_tempNeedAt) + 1);
+            PlayerPrefs.SetInt(_discountLaunchesKey, PlayerPrefs.GetInt(_discountLaunchesKey) + 1);
             if (GameConfigs2015.mee.Is_DPopUpNeed == "true")
             {
-                if (PlayerPrefs.GetInt(_tempNeedAt) >= int.Parse(GameConfigs2015.mee.DPopupNeedAt))
+                if (PlayerPrefs.GetInt(_discountLaunchesKey) >= int.Parse(GameConfigs2015.mee.DPopupNeedAt))
                 {
 
                     UI_Manager.Instance.Discount_In();
-                    PlayerPrefs.SetInt(_tempNeedAt, 0);
+                    PlayerPrefs.SetInt(_discountLaunchesKey, 0);
                     print("Am Here IN Popup");
                 }
             }
-            _tempbool = true;
+            _discountChecked = true;
         }
     }
 
